@@ -71,7 +71,7 @@ namespace ALRITRA.Frameworks.Core
         var computerName = System.Environment.MachineName;
         try
         {
-          var computerDomain = Domain.GetComputerDomain();
+          var computerDomain = System.DirectoryServices.ActiveDirectory.Domain.GetComputerDomain();
           var domainName = computerDomain == null ? null : computerDomain.Name;
           if (string.IsNullOrEmpty(domainName))
           {
@@ -197,11 +197,11 @@ namespace ALRITRA.Frameworks.Core
             if (sAppConfig == null)
             {
               sAppConfig = IsWebApp
-                ? Config.LoadWebConfiguration(allowNotExist: false)
-                : Config.LoadAppConfiguration(allowNotExist: false);
+                ? Config.LoadWebConfiguration(loadAdditionalConfig: false)
+                : Config.LoadAppConfiguration(loadAdditionalConfig: false);
               sAppConfig = IsWebApp
-    ? Config.LoadWebConfiguration(allowNotExist: true)
-    : Config.LoadAppConfiguration(allowNotExist: true);
+    ? Config.LoadWebConfiguration(loadAdditionalConfig: true)
+    : Config.LoadAppConfiguration(loadAdditionalConfig: true);
             }
           }
         }

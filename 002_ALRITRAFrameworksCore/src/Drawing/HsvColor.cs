@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using ALRITRA.Frameworks.Core.Diagnostics;
 
 namespace ALRITRA.Frameworks.Core.Drawing {
     /// <summary>

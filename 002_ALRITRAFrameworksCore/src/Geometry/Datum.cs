@@ -238,8 +238,8 @@ namespace ALRITRA.Frameworks.Core.Geometry
 
             // Adding the other two corners widens the box so that all four converted corners are
             // inside it.
-            box = box.Add(southEastLat, southEastLon);
-            box = box.Add(northWestLat, northWestLon);
+            box = box.Add(southEastLat, southEastLon, null);
+            box = box.Add(northWestLat, northWestLon, null);
 
             return box;
         }
@@ -283,8 +283,8 @@ namespace ALRITRA.Frameworks.Core.Geometry
                 box = new GeoBox2d(southWestLat, southWestLon, northEastLat, northEastLon);
             }
 
-            box = box.Add(southEastLat, southEastLon);
-            box = box.Add(northWestLat, northWestLon);
+            box = box.Add(southEastLat, southEastLon, null);
+            box = box.Add(northWestLat, northWestLon, null);
 
             return box;
         }
@@ -320,9 +320,9 @@ namespace ALRITRA.Frameworks.Core.Geometry
         /// <remarks>There might be a difference between the actual mathematical transformation and the result: the actual transformation is based on the reference meridian of the datum, which is not necessarily zero.</remarks>
         public IGeoPoint2d DatumToReferenceFrame(IGeoPoint2d datumP, GeoReferenceFrames referenceFrame)
         {
-            // The datum point is converted to WGS84 only for PZ90Frame; for any other frame the
+            // The datum point is converted to WGS84 only for WGS84; for any other frame the
             // input is returned unchanged.
-            return referenceFrame == GeoReferenceFrames.PZ90Frame ? ToWgs84(datumP) : datumP;
+            return referenceFrame == GeoReferenceFrames.WGS84 ? ToWgs84(datumP) : datumP;
         }
 
         /// <summary>
@@ -334,9 +334,9 @@ namespace ALRITRA.Frameworks.Core.Geometry
         /// <remarks>There might be a difference between the actual mathematical transformation and the result: the actual transformation is based on the reference meridian of the datum, which is not necessarily zero.</remarks>
         public IGeoPoint2d Wgs84ToReferenceFrame(IGeoPoint2d wgs84P, GeoReferenceFrames referenceFrame)
         {
-            // The input is returned unchanged for PZ90Frame, and for every other frame it goes
+            // The input is returned unchanged for WGS84, and for every other frame it goes
             // through ToWgs84, which treats it as a datum point.
-            return referenceFrame == GeoReferenceFrames.PZ90Frame ? wgs84P : ToWgs84(wgs84P);
+            return referenceFrame == GeoReferenceFrames.WGS84 ? wgs84P : ToWgs84(wgs84P);
         }
     }
 }

@@ -41,7 +41,7 @@ namespace ALRITRA.Frameworks.Core.Geometry
         /// </summary>
         public static GeoPoint2d Pole(Poles pole)
         {
-            return pole == Poles.South ? GeoPoint2d.SouthPole : GeoPoint2d.NorthPole;
+            return pole == Poles.SOUTH ? GeoPoint2d.SouthPole : GeoPoint2d.NorthPole;
         }
 
         #region Data contract

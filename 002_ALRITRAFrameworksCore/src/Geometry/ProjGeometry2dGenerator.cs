@@ -54,7 +54,7 @@ namespace ALRITRA.Frameworks.Core.Geometry
 			mMaxIterationDepth = maxIterationDepth;
 			mCutoffWldArea = cutoffWldArea;
 
-			mEllipsoid = (mReferenceFrame == GeoReferenceFrames.Native ? mProjection.Datum.Ellipsoid : Ellipsoid.Wgs84);
+			mEllipsoid = (mReferenceFrame == GeoReferenceFrames.DATUM ? mProjection.Datum.Ellipsoid : Ellipsoid.Wgs84);
 		}
 
 		/// <summary>

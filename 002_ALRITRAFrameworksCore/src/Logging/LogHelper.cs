@@ -11,7 +11,6 @@ using System.Web;
 using System.Xml;
 using System.Xml.Linq;
 using ALRITRA.Frameworks.Core.Collections;
-using ALRITRA.Frameworks.Core.Exceptions;
 using ALRITRA.Frameworks.Core.Io;
 
 namespace ALRITRA.Frameworks.Core.Logging

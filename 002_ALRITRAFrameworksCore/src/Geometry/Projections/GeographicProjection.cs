@@ -132,8 +132,8 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
             lon = easting / (this.mCosPhi1 * this.mScale);
             // Both coordinates are snapped to their ranges within the tolerance, and only then
             // clamped; the result is false if either coordinate lay further outside.
-            bool ret = MathHelper.Snap(ref lat, -90.0, 90.0, Projection.EpsilonDeg)
-                && MathHelper.Snap(ref lon, -180.0, 180.0, Projection.EpsilonDeg);
+            bool ret = MathHelper.Snap(ref lat, -90.0, 90.0, this.EpsilonDeg)
+                && MathHelper.Snap(ref lon, -180.0, 180.0, this.EpsilonDeg);
             lat = GeoPoint2d.CorrectLat(lat);
             lon = GeoPoint2d.CorrectLon(lon);
             return ret;

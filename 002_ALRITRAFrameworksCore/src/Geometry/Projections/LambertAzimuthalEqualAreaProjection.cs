@@ -251,8 +251,8 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
 
             lat = latRad * 180.0 / Math.PI;
             lon = lonRad * 180.0 / Math.PI;
-            bool ret = MathHelper.Snap(ref lat, -90.0, 90.0, Projection.EpsilonDeg)
-                && MathHelper.Snap(ref lon, -180.0, 180.0, Projection.EpsilonDeg);
+            bool ret = MathHelper.Snap(ref lat, -90.0, 90.0, this.EpsilonDeg)
+                && MathHelper.Snap(ref lon, -180.0, 180.0, this.EpsilonDeg);
             lat = GeoPoint2d.CorrectLat(lat);
             lon = GeoPoint2d.CorrectLon(lon);
             return ret;
