@@ -15,7 +15,7 @@ namespace ALRITRA.Frameworks.Core
         throw new ArgumentOutOfRangeException("sigma");
       }
 
-      return 1.0 / Math.Sqrt(2.0 * Math.PI) * sigma * Math.Exp(-(x * x ) / (2.0 * sigma * sigma));
+      return 1.0 / (Math.Sqrt(2.0 * Math.PI) * sigma) * Math.Exp(-(x * x ) / (2.0 * sigma * sigma));
     }
 
     /// <summary>

@@ -334,9 +334,9 @@ namespace ALRITRA.Frameworks.Core.Geometry
         /// <remarks>There might be a difference between the actual mathematical transformation and the result: the actual transformation is based on the reference meridian of the datum, which is not necessarily zero.</remarks>
         public IGeoPoint2d Wgs84ToReferenceFrame(IGeoPoint2d wgs84P, GeoReferenceFrames referenceFrame)
         {
-            // The input is returned unchanged for WGS84, and for every other frame it goes
-            // through ToWgs84, which treats it as a datum point.
-            return referenceFrame == GeoReferenceFrames.WGS84 ? wgs84P : ToWgs84(wgs84P);
+            // The input is returned unchanged for WGS84, and for the datum frame it goes
+            // through FromWgs84.
+            return referenceFrame == GeoReferenceFrames.WGS84 ? wgs84P : FromWgs84(wgs84P);
         }
     }
 }

@@ -227,10 +227,10 @@ namespace ALRITRA.Frameworks.Core.Geometry {
         /// <returns>Meridional radius of curvature in meters.</returns>
         public double MeridionalRadius(double lat) {
             double rLat = lat * (Math.PI / 180);
-            double cosLat = Math.Cos(rLat);
-            double cosLat2 = cosLat * cosLat;
-            // At the equator, cos(lat) = 1 and this returns b / sqrt(1 - e²).
-            return mB / Math.Sqrt(1 - mE2 * cosLat2);
+            double sinLat = Math.Sin(rLat);
+            double sinLat2 = sinLat * sinLat;
+            // At the equator, sin(lat) = 0 and this returns a(1 - e²).
+            return mA * (1 - mE2) / Math.Pow(1 - mE2 * sinLat2, 1.5);
         }
 
         /// <summary>
@@ -280,7 +280,7 @@ namespace ALRITRA.Frameworks.Core.Geometry {
             // Series in e² through e⁶. At latRad = pi/2 it gives the quarter meridian, because the
             // sine terms vanish there.
             return mA * ((1 - mE2 / 4 - 3 * eccentSquared / 64 - 5 * eccentCubed / 256) * latRad + Sin2468(latRad, -(3 * mE2 / 8 + 3 * eccentSquared / 32 + 45 * eccentCubed / 1024),
-                                           15 * eccentSquared / 256 + 45 * eccentCubed / 1024, 35 * eccentCubed / 3072, 0d));
+                                           15 * eccentSquared / 256 + 45 * eccentCubed / 1024, -(35 * eccentCubed / 3072), 0d));
         }
 
         /// <summary>

@@ -346,7 +346,7 @@ namespace ALRITRA.Frameworks.Core.Geometry
                         // snapped point; a point whose geo side was invalid keeps no geo point.
                         p = p.IsValidGeoPoint
                             ? new ProjPoint2d(cp, projection, referenceFrame)
-                            : new ProjPoint2d(null, cp);
+                            : new ProjPoint2d(null, false, cp, true);
                     }
                     // Only consecutive duplicates are removed; a point equal to an earlier,
                     // non-adjacent point is kept.

@@ -104,7 +104,7 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
             this.mLon0 = GeoPoint2d.CorrectLon(lon0);
 
             double phi1Rad = this.mPhi1 * Math.PI / 180.0;
-            this.mQp = this.mDatum.Ellipsoid.Q(phi1Rad);
+            this.mQp = this.mDatum.Ellipsoid.Q(Math.PI / 2.0);
             this.mLon0Rad = this.mLon0 * Math.PI / 180.0;
 
             // At the poles the authalic latitude is exactly plus or minus 90, so its sine and

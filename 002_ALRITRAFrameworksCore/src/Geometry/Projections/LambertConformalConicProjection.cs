@@ -218,7 +218,7 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
 			double lonRad = lon * Math.PI / 180;
 
 			double rho = Rho(lat);
-			double theta = mN * (lonRad - mLon0Rad);
+			double theta = mN * Math.IEEERemainder(lonRad - mLon0Rad, 2 * Math.PI);
 
 			easting = mE0 + rho * Math.Sin(theta);
 			northing = mN0 + mRho0 - rho * Math.Cos(theta);
@@ -240,7 +240,7 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
 			double lonRad = theta/mN + mLon0Rad;
 
 			lat = latRad * 180 / Math.PI;
-			lon = lonRad * 180 / Math.PI;
+			lon = GeoPoint2d.CorrectLon(lonRad * 180 / Math.PI);
 			bool valid = (MathHelper.Snap(ref lat, -90, 90, EpsilonDeg) &&
 			              MathHelper.Snap(ref lon, -180, 180, EpsilonDeg));
 			lat = GeoPoint2d.CorrectLat(lat);

@@ -39,7 +39,7 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
 		/// The reverse transform below is this one with every sign flipped, so change both
 		/// together. The ellipsoid axis is given in kilometres times 1000, that is 6378206.4 m.
 		/// </summary>
-		private static readonly SimilarityTransform sWgs84ToDatum = new SimilarityTransform(-8, 160, 176);
-		private static readonly SimilarityTransform sDatumToWgs84 = new SimilarityTransform(8, -160, -176);
+		private static readonly SimilarityTransform sWgs84ToDatum = new SimilarityTransform(8, -160, -176);
+		private static readonly SimilarityTransform sDatumToWgs84 = new SimilarityTransform(-8, 160, 176);
 	}
 }

@@ -227,7 +227,7 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
             // itself the result is just the central meridian.
             var lonRad = lon0Rad + Math.Atan2(easting, -northing);
             lat = latRad * 180.0 / Math.PI;
-            lon = lonRad * 180.0 / Math.PI;
+            lon = GeoPoint2d.CorrectLon(lonRad * 180.0 / Math.PI);
 
             if (SouthPoleIsPoint)
             {

@@ -165,8 +165,8 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
             // rather than evaluated from the series, which would divide by cos(lat) = 0.
             if (footLat == Math.PI / 2.0 || footLat == -Math.PI / 2.0)
             {
-                lonRad = Math.Sign(n) * Math.PI / 2.0;
-                latRad = mLat0Rad;
+                lonRad = mLon0Rad;
+                latRad = footLat;
             }
             else
             {

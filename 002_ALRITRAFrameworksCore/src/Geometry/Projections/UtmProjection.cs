@@ -108,7 +108,7 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
             }
 
             // Band X uses widened zones whose boundaries do not follow the regular 6-degree grid.
-            // For example, 33X spans 9 to 21, so its centre is at 15.
+            // For example, 33X spans 9 to 21; each keeps its zone's standard central meridian.
             if (latZone == 'X')
             {
                 switch (lonZone)
@@ -138,14 +138,12 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
             {
                 switch (lonZone)
                 {
-                    case 30:
-                        SetParameters(-6, 3, true);
+                    case 31:
+                        SetParameters(0, 3, true);
                         break;
                     case 32:
                         SetParameters(3, 12, true);
                         break;
-                    case 31:
-                        throw new ArgumentException("UTM zone 31V is invalid");
                     default:
                         SetParameters(lonZone, true);
                         break;
@@ -170,9 +168,9 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
 
         private void SetParameters(double west, double east, bool north)
         {
-            // The central meridian is the midpoint of the zone, with a scale of 0.9996 and
-            // latitude bounds of -80 to 84.
-            SetParameters(Wgs84Datum.Instance, 500000.0, north ? 0 : 10000000, 0.0, (west + east) / 2.0, 0.9996,
+            // The central meridian is the standard one (6 x zone - 183) of the zone holding the
+            // middle of the span, with a scale of 0.9996 and latitude bounds of -80 to 84.
+            SetParameters(Wgs84Datum.Instance, 500000.0, north ? 0 : 10000000, 0.0, Math.Floor((west + east + 360.0) / 12.0) * 6.0 - 177.0, 0.9996,
                 new GeoBox2d(-80.0, west, 84.0, east));
         }
     }
