@@ -225,6 +225,22 @@ namespace ALRITRA.Frameworks.Core.UnitConversion {
 			string negHStr = string.Empty;
 			string posHStr = string.Empty;
 			int negHPos = -1, posHPos = -1;
+			// This angle's text ends, once a digit is seen, at a comma not followed by a digit, before
+			// a sign (written before its number) or after a hemisphere hint (written after it); the
+			// rest goes back to str, so each number takes only its own sign or hemisphere.
+			int end = str.Length;
+			for(int i = 0, digits = 0; i < str.Length && end == str.Length; i++) {
+				if(char.IsDigit(str[i])) {digits++; continue;}
+				if(digits == 0) {continue;}
+				if((str[i] == ',') && ((i + 1 == str.Length) || !char.IsDigit(str[i + 1]))) {end = i; break;}
+				foreach(string h in System.Linq.Enumerable.Concat(negHStrs, posHStrs)) {
+					if((h.Length == 0) || (string.Compare(str, i, h, 0, h.Length, System.StringComparison.CurrentCultureIgnoreCase) != 0)) {continue;}
+					end = ((h == "-") || (h == "+")) ? i : i + h.Length;
+					break;
+				}
+			}
+			string rest = str.Substring(end).Trim().TrimStart(',');
+			str = str.Substring(0, end);
 			// Only one hemisphere hint may appear. A second match of any hint, including another
 			// negative one, raises UNEXPECTED_TEXT.
 			foreach(string hNeg in negHStrs) {
@@ -272,6 +288,7 @@ namespace ALRITRA.Frameworks.Core.UnitConversion {
 			// applies unless a positive hint is present. The magnitude is taken from Math.Abs of
 			// the degrees.
 			if((degrees < 0.0) || (negHPos >= 0) || ((defaultSign < 0) && (posHPos < 0))) {sign = -1;}
+			str = (str + " " + rest).Trim();
 			return MathHelper.DmsToDegrees(sign, Math.Abs(degrees), minutes, seconds);
 		}
 
