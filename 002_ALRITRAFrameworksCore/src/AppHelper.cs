@@ -77,10 +77,13 @@ namespace ALRITRA.Frameworks.Core
           {
             FullComputerName = computerName;
           }
-
-          FullComputerName = string.Format("{0}.{1}", computerName, domainName);
+          else
+          {
+            FullComputerName = string.Format("{0}.{1}", computerName, domainName);
+          }
         }
-        catch (ActiveDirectoryObjectNotFoundException)
+        // Mono throws NotImplementedException from GetComputerDomain where Windows outside a domain throws ActiveDirectoryObjectNotFoundException.
+        catch (Exception ex) when (ex is ActiveDirectoryObjectNotFoundException || ex is NotImplementedException)
         {
           FullComputerName = computerName;
         }
