@@ -323,7 +323,7 @@ namespace ALRITRA.Frameworks.Core
 					if ( c == '\r' )
 					{
 						nextByte = reader.Read();
-						if ( nextByte >= 0 && (byte)nextByte == '\n' )
+						if ( nextByte >= 0 && (char)nextByte == '\n' )
 							nextByte = null;
 					}
 					break;

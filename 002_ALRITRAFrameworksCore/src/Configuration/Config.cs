@@ -673,9 +673,8 @@ namespace ALRITRA.Frameworks.Core.Configuration
         {
             try
             {
-                // The default's ToString() result must be something NetHelper.ParseDnsEndPoint can
-                // read back; if it cannot, the catch returns the default object anyway.
-                return NetHelper.ParseDnsEndPoint(GetString(key, defaultValue.ToString()));
+                // The default is written as "host:port" so that NetHelper.ParseDnsEndPoint reads it back.
+                return NetHelper.ParseDnsEndPoint(GetString(key, defaultValue.Host + ":" + defaultValue.Port));
             }
             catch (Exception)
             {
@@ -760,17 +759,17 @@ namespace ALRITRA.Frameworks.Core.Configuration
             /// <returns></returns>
             public static ConfigurationHolder LoadFromFile(string filePath)
             {
-                // Ensure we lookup filenames in lower case only
-                filePath = filePath.ToLowerInvariant();
+                // Ensure we lookup filenames in lower case only; the file itself is loaded by its own path
+                string cacheKey = filePath.ToLowerInvariant();
 
                 lock (sCacheSyncRoot)
                 {
                     // Check cache
-                    if (sConfigurationCache.ContainsKey(filePath))
+                    if (sConfigurationCache.ContainsKey(cacheKey))
                     {
                         // The lock is released before construction, so slow file loading does not
                         // block lookups of other files.
-                        return sConfigurationCache[filePath];
+                        return sConfigurationCache[cacheKey];
                     }
                 }
 
@@ -782,12 +781,12 @@ namespace ALRITRA.Frameworks.Core.Configuration
                 lock (sCacheSyncRoot)
                 {
                     // Check cace
-                    if (sConfigurationCache.ContainsKey(filePath))
+                    if (sConfigurationCache.ContainsKey(cacheKey))
                     {
-                        return sConfigurationCache[filePath];
+                        return sConfigurationCache[cacheKey];
                     }
 
-                    sConfigurationCache[filePath] = config;
+                    sConfigurationCache[cacheKey] = config;
                 }
 
                 return config;

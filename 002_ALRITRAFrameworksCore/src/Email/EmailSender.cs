@@ -174,9 +174,8 @@ namespace ALRITRA.Frameworks.Core.Email
                 var ok = false;
                 foreach (var permittedRecipient in permittedRecipients)
                 {
-                    // Permitted entries may be written in display-name form, which parses as
-                    // valid, but only a bare address can ever equal recipient.Address here.
-                    if (string.Equals(recipient.Address, permittedRecipient, StringComparison.InvariantCultureIgnoreCase))
+                    // Permitted entries may be written in display-name form; their addresses are compared.
+                    if (string.Equals(recipient.Address, new MailAddress(permittedRecipient).Address, StringComparison.InvariantCultureIgnoreCase))
                     {
                         recipients.Add(recipient);
                         ok = true;
@@ -220,7 +219,7 @@ namespace ALRITRA.Frameworks.Core.Email
             ret.HeadersEncoding = message.HeadersEncoding;
             ret.IsBodyHtml = message.IsBodyHtml;
             ret.Priority = message.Priority;
-            ret.ReplyTo = message.ReplyTo;
+            if (message.ReplyTo != null) ret.ReplyTo = message.ReplyTo; // Mono's ReplyTo setter throws on null
             CopyTo(ret.ReplyToList, message.ReplyToList);
             ret.Sender = message.Sender;
             ret.Subject = message.Subject;

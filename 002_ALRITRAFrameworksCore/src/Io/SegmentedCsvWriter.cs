@@ -53,9 +53,11 @@ namespace ALRITRA.Frameworks.Core.Io
         /// Flushes the underlying writer.
         /// </summary>
         public void Flush() {
+            /// Write unsaved lines.
+            foreach (object[] unwrittenfields in mUnwrittenLines) {
             /// if too many lines have been written to the current log file
             /// then seamlessly open a new log file and make it available by calling WriteRow as expected
-            if ((mCurrentFileCount + mUnwrittenLines.Count) > mMaxLines) {
+            if ((mCurrentFileCount + 1) > mMaxLines) {
                 if (mCurrentCsvWriter != null) {
                     mCurrentCsvWriter.Dispose();
                 }
@@ -69,12 +71,10 @@ namespace ALRITRA.Frameworks.Core.Io
                 mCurrentFileCount = 1; // include header row.
             }
 
-            /// Write unsaved lines.
-            foreach (object[] unwrittenfields in mUnwrittenLines) {
                 mCurrentCsvWriter.WriteRow(unwrittenfields);
+                mCurrentFileCount++;
             }
 
-            mCurrentFileCount += mUnwrittenLines.Count;
             mUnwrittenLines.Clear();
         }
 

@@ -13,7 +13,7 @@ namespace ALRITRA.Frameworks.Core.Persistence {
 			// Nullable and non-nullable forms share one read method; nullability only changes how
 			// a database null is reported.
 			sSimpleReadMethodNamesByType = new Dictionary<Type, string>();
-			sSimpleReadMethodNamesByType.Add(typeof(object), "GetObject");
+			sSimpleReadMethodNamesByType.Add(typeof(object), "GetValue");
 
 			sSimpleReadMethodNamesByType.Add(typeof(Byte), "GetByte");
 			sSimpleReadMethodNamesByType.Add(typeof(Byte?), "GetByte");
@@ -70,9 +70,7 @@ namespace ALRITRA.Frameworks.Core.Persistence {
 					// return false with item left at its default.
 					return item == null;
 				} else {
-					// The method is looked up by name on the reader's runtime type each call;
-					// "GetObject" is not a reader method, so T of Object with a non-null value
-					// throws here.
+					// The method is looked up by name on the reader's runtime type each call.
 					MethodInfo method = reader.GetType().GetMethod(readMethodName);
 					if (method == null) throw new ApplicationException("incorrect readMethodName");
 
