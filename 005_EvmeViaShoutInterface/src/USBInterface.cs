@@ -125,6 +125,7 @@ namespace EvmeVia.ShoutInterface
         // Async member
         private volatile bool mCancelIo = false;
         private volatile bool mStopReads = false;
+        private byte[] mReadPacket; // Mono: the buffer of the current connection's read, see EndRead
 
         private const int sWriteTimeoutms = 300;
         private const int sReadTimeoutms = 500;
@@ -200,7 +201,8 @@ namespace EvmeVia.ShoutInterface
                     System.IntPtr.Zero);
 
                 // Create the FileStream
-                mUsbStream = new FileStream(handle, FileAccess.ReadWrite, sUSBPacketSize, true);
+                // Mono: buffers transfers of exactly bufferSize (one buffer shared by the read and write threads), .NET bypasses it; 1 keeps every packet unbuffered
+                mUsbStream = new FileStream(handle, FileAccess.ReadWrite, 1, true);
 
                 // Clear operation control variables
                 mStopReads = false;
@@ -441,7 +443,7 @@ namespace EvmeVia.ShoutInterface
 
             // One read is outstanding at a time. The buffer is passed as state so EndRead gets the
             // same array that was filled.
-            var packet = new byte[sUSBPacketSize];
+            var packet = mReadPacket = new byte[sUSBPacketSize];
             mUsbStream.BeginRead(packet, 0, sUSBPacketSize, EndRead, packet);
         }
 
@@ -456,6 +458,8 @@ namespace EvmeVia.ShoutInterface
             {
                 // Get the packet data
                 var packet = (byte[])iResult.AsyncState;
+                // Mono: Close does not cancel a pending read as Windows does; a read left from an earlier connection ends here
+                if (packet != mReadPacket) throw new OperationCanceledException();
 
                 // Complete read
                 mUsbStream.EndRead(iResult);
