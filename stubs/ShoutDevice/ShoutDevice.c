@@ -27,7 +27,6 @@
 #include <unistd.h>
 #include <fcntl.h>
 #include <poll.h>
-#include <stdint.h>
 
 #define VENDOR_ID "1e5a"   /* ShoutVendorId of 005's resources */
 #define PRODUCT_ID "5a01"  /* ShoutDeviceId of 005's resources */
@@ -192,7 +191,7 @@ static int run_command(const char *name, char form, const char *arg)
         if (strcmp(name, s->name))
             continue;
         if (form == '?')
-            return reply("\r\n%s: %s\r\n", name + 1, s->value), 1;
+            return reply("\r\n%s: %s\r\n", name, s->value), 1;
         if (s->form == 'f' && !form)
             return strcpy(s->value, "1"), 1;
         if (form != s->form || !*arg || strlen(arg) >= sizeof s->value)
