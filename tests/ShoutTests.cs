@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Starts the device stand-in (stubs/bin/ShoutDevice, beside the HID shim the run settings preload)
+    /// Starts the device stand-in (stubs/bin/ShoutDevice, beside the HID shim found on LD_LIBRARY_PATH)
     /// with its link in a folder of its own.
     /// </summary>
     public sealed class ShoutDeviceFixture : IDisposable
@@ -21,7 +21,7 @@ namespace Tests
         public ShoutDeviceFixture()
         {
             Directory.CreateDirectory(mFolder);
-            var stubs = Path.GetDirectoryName(Environment.GetEnvironmentVariable("LD_PRELOAD"));
+            var stubs = Environment.GetEnvironmentVariable("LD_LIBRARY_PATH").Split(':')[0];
             mDevice = Process.Start(new ProcessStartInfo(Path.Combine(stubs, "ShoutDevice"), Serial + " \"" + mFolder + "\"")
             {
                 UseShellExecute = false,
