@@ -20,6 +20,8 @@ namespace Tests
 
         public ShoutDeviceFixture()
         {
+            // Mono: each async FileStream read blocks a pool thread, which the other tests running beside these also use
+            ThreadPool.SetMinThreads(16, 16);
             Directory.CreateDirectory(mFolder);
             var stubs = Environment.GetEnvironmentVariable("LD_LIBRARY_PATH").Split(':')[0];
             mDevice = Process.Start(new ProcessStartInfo(Path.Combine(stubs, "ShoutDevice"), Serial + " \"" + mFolder + "\"")
