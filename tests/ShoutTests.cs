@@ -13,7 +13,7 @@ namespace Tests
     /// </summary>
     public sealed class ShoutDeviceFixture : IDisposable
     {
-        public const string Serial = "300434060012340";
+        public const string Serial = "300234010753370"; // an installation of stubs/EvmeViaServer/accounts.xml
         public readonly string DevicePath;
         private readonly string mFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         private readonly Process mDevice;
@@ -41,7 +41,14 @@ namespace Tests
         }
     }
 
-    public class ShoutTests : IClassFixture<ShoutDeviceFixture>, IDisposable
+    /// <summary>
+    /// The device stand-in serves one connection at a time, and HIDSTUB_DEVICE is the process's: its tests run one after another.
+    /// </summary>
+    [CollectionDefinition("Shout device")]
+    public class ShoutDeviceCollection : ICollectionFixture<ShoutDeviceFixture> { }
+
+    [Collection("Shout device")]
+    public class ShoutTests : IDisposable
     {
         // 83 characters, so the line goes out in two reports and its listing comes back in two.
         private static readonly string sAddress = string.Format(ShoutCommandConstants.AddAddressFormatStr,
@@ -68,7 +75,7 @@ namespace Tests
             Assert.Contains("COMMAND MODE", mShout.CommandResponse);
 
             mShout.ExecuteCommand(ShoutCommandConstants.RequestIMEI, true);
-            Assert.Equal("\r\n300434060012340\r\n\r\nOK\r\n", mShout.CommandResponse);
+            Assert.Equal("\r\n" + ShoutDeviceFixture.Serial + "\r\n\r\nOK\r\n", mShout.CommandResponse);
         }
 
         [Fact]
