@@ -200,6 +200,19 @@ namespace Tests
                     Assert.Equal(new Size(4, 4), big.Size);
                 }
             }
+            // A 3x1 kernel spreads a dot sideways; the result grows by the kernel's padding.
+            using (var dot = new Bitmap(5, 5))
+            using (var line = new Bitmap(3, 1))
+            {
+                dot.SetPixel(2, 2, Color.White);
+                for (int x = 0; x < 3; x++) line.SetPixel(x, 0, Color.White);
+                using (var spread = BitmapHelper.Convolve2d(dot, BitmapHelper.ToKernel(line, 1.0)))
+                {
+                    Assert.Equal(new Size(7, 5), spread.Size);
+                    Assert.Equal(85, spread.GetPixel(2, 2).A);
+                    Assert.Equal(0, spread.GetPixel(3, 1).A);
+                }
+            }
             var hsv = new HsvColor(Color.FromArgb(255, 0, 128, 255));
             Assert.Equal(Color.FromArgb(255, 0, 128, 255).ToArgb(), hsv.ToRgb().ToArgb());
             Assert.Equal(Color.Lime.ToArgb(), ColorHelper.FindColor("#00FF00", Color.Black).ToArgb());

@@ -64,7 +64,7 @@ namespace Tests
             Assert.Equal(0.24197072451914337, MathHelper.Gaussian(1, 1), 12);
         }
 
-        // Moved from BuildTests: NZGD49 -> WGS84 through the seven-parameter transform (EPSG:1564).
+        // NZGD49 -> WGS84 through the seven-parameter transform (EPSG:1564).
         [Theory]
         [InlineData("NZGD49", -41.0, 174.0, -40.998279221, 174.000155521)]
         [InlineData("NAD27", 40.0, -100.0, 40.000009483, -100.000417622)]

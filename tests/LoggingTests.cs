@@ -17,10 +17,15 @@ namespace Tests
         {
             var marker = "logging test " + Guid.NewGuid();
             Log.Info("{0}", marker);
+            var failure = "logging failure " + Guid.NewGuid();
+            Log.Error("logging test error", new InvalidOperationException(failure));
             Assert.Contains(Directory.GetFiles(ConfigHelper.LogsDirectory, "*.log"), path =>
             {
                 using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                    return reader.ReadToEnd().Contains(marker);
+                {
+                    var text = reader.ReadToEnd();
+                    return text.Contains(marker) && text.Contains(failure);
+                }
             });
         }
     }

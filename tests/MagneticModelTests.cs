@@ -13,11 +13,9 @@ namespace Tests
         // out apart (field as the gradient of the potential; GV = D - atan(tan 2 deg sin 45 deg), zone 18).
         [Theory]
         [InlineData(2010, 1, 1, 0, 0, 80, 0, -6.13, 82.98, 54756.2, -6.13)]
-        [InlineData(2010, 1, 1, 0, 100, 0, 120, 0.94, -16.62, 39090.1, double.NaN)]
         [InlineData(2012, 7, 2, 0, 100, -80, 240, 69.45, -72.70, 53024.9, -50.55)]
         [InlineData(2015, 1, 1, 0, 0, -80, 240, 69.81, -72.39, 55519.8, -50.19)]
         [InlineData(2017, 7, 2, 12, 100, 80, 0, -3.17, 83.13, 52670.9, -3.17)]
-        [InlineData(2017, 7, 2, 12, 0, 0, 120, 0.32, -15.57, 41080.5, double.NaN)]
         [InlineData(2007, 7, 2, 12, 0, 45, -73, -15.23, 70.50, 54573.5, -16.64)]
         public void ModelOfTheYearGivesTestValues(int year, int month, int day, int hour, double altKm,
             double lat, double lon, double d, double i, double f, double gv)

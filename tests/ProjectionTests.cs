@@ -25,6 +25,7 @@ namespace Tests
                 case "StereoNorth": var n = new PolarStereographicProjection(); n.SetParameters(Wgs84Datum.Instance, 0, 0, 70, -45); return n;
                 case "LaeaSouth": var ls = new LambertAzimuthalEqualAreaProjection(); ls.SetParameters(Wgs84Datum.Instance, -90, 0); return ls;
                 case "LaeaOblique": var lo = new LambertAzimuthalEqualAreaProjection(); lo.SetParameters(Wgs84Datum.Instance, 52, 10); return lo;
+                case "LaeaAcross180": var la = new LambertAzimuthalEqualAreaProjection(); la.SetParameters(Wgs84Datum.Instance, -20, 140); return la;
                 default: return new GeographicProjection();
             }
         }
@@ -44,6 +45,7 @@ namespace Tests
         [InlineData("StereoNorth", 72.58, -38.46, 216534.5464, -1888774.8282, -86, 0)]             // +proj=stere +lat_0=90 +lat_ts=70 +lon_0=-45 +ellps=WGS84
         [InlineData("LaeaSouth", -77.85, 166.67, 312255.0815, -1317849.4462, double.NaN, double.NaN)] // +proj=laea +lat_0=-90 +ellps=WGS84
         [InlineData("LaeaOblique", 48.85, 2.35, -560463.1771, -321228.9791, double.NaN, double.NaN)] // +proj=laea +lat_0=52 +lon_0=10 +ellps=WGS84
+        [InlineData("LaeaAcross180", -15, -170, 5162945.0675, -214017.5089, double.NaN, double.NaN)] // +proj=laea +lat_0=-20 +lon_0=140 +ellps=WGS84
         [InlineData("Geographic", 51.5, -0.12, -13358.3389, 5732953.7759, double.NaN, double.NaN)] // +proj=eqc +ellps=WGS84
         public void ForwardInverseAndRefusal(string name, double lat, double lon, double e, double n, double outLat, double outLon)
         {
@@ -102,6 +104,13 @@ namespace Tests
             Assert.Equal(edge[0].X, edge[edge.Count - 1].X);
             Assert.True(edge.IsSimple());
             Assert.True(edge.CalcWorldBounds().Contains(314109.2391, 5426672.3510));
+
+            // A world box across 180 in NZCS2000 (central meridian 173) maps back to a narrow geo box.
+            var nzcs = Create("NZCS2000");
+            Assert.True(nzcs.DatumToWorld(-45, 178, out double x1, out double y1));
+            Assert.True(nzcs.DatumToWorld(-42, -176, out double x2, out double y2));
+            var geo = new ProjGeometry2dGenerator(nzcs, GeoReferenceFrames.DATUM, 8, -1).GenerateBounds(new CartBox2d(x1, y1, x2, y2));
+            Assert.InRange(geo.Width, 6, 7);
 
             // Reducing with a grid re-projects only points whose geo side was valid.
             var parts = new[] { new ProjPolyline2d(new[] { new ProjPoint2d(GeoPoint2d.Origin, false, new CartPoint2d(314109.4, 5426672.6), true) }) };

@@ -23,12 +23,13 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData(AngleConverter.KnownFormats.DD_1, "-012.5°")]
-        [InlineData(AngleConverter.KnownFormats.DDM_0, "-012° 30'")]
-        public void AngleFormatsAndParsesBack(AngleConverter.KnownFormats format, string text)
+        [InlineData(AngleConverter.KnownFormats.DD_1, "-012.5°", -12.5)]
+        [InlineData(AngleConverter.KnownFormats.DDM_0, "-012° 30'", -12.5)]
+        [InlineData(AngleConverter.KnownFormats.DDM_0, "-000° 45'", -0.75)]
+        public void AngleFormatsAndParsesBack(AngleConverter.KnownFormats format, string text, double degrees)
         {
-            Assert.Equal(text, new AngleConverter(format).ToString(-12.5));
-            Assert.Equal(-12.5, AngleConverter.Parse(text), 9);
+            Assert.Equal(text, new AngleConverter(format).ToString(degrees));
+            Assert.Equal(degrees, AngleConverter.Parse(text), 9);
         }
 
         [Theory]

@@ -186,8 +186,8 @@ namespace ALRITRA.Frameworks.Core.Drawing {
             int srcW = src.Width;
             // The result is larger than the source by the padding. For example, a 100x80 image
             // with a 5x5 kernel comes out as 104x84.
-            int intH = srcH + 2 * wOff;
-            int intW = srcW + 2 * hOff;
+            int intH = srcH + 2 * hOff;
+            int intW = srcW + 2 * wOff;
             double[,,] intArr = new double[cNumChannels, intH, intW];      // intermediate
             double[,,] conArr = new double[cNumChannels, intH, intW];      // convoluted image
 
@@ -197,10 +197,10 @@ namespace ALRITRA.Frameworks.Core.Drawing {
                     Color c = src.GetPixel(x, y);
                     // Channels are scaled to [0, 1]. Padding cells stay 0, which is transparent
                     // black, so edges blend towards transparent.
-                    intArr[0, y + wOff, x + hOff] = c.A / 255.0;
-                    intArr[1, y + wOff, x + hOff] = c.R / 255.0;
-                    intArr[2, y + wOff, x + hOff] = c.G / 255.0;
-                    intArr[3, y + wOff, x + hOff] = c.B / 255.0;
+                    intArr[0, y + hOff, x + wOff] = c.A / 255.0;
+                    intArr[1, y + hOff, x + wOff] = c.R / 255.0;
+                    intArr[2, y + hOff, x + wOff] = c.G / 255.0;
+                    intArr[3, y + hOff, x + wOff] = c.B / 255.0;
                 }
             }
 
@@ -209,13 +209,13 @@ namespace ALRITRA.Frameworks.Core.Drawing {
                 for (int y = 0; y < intH; y++) {
                     for (int x = 0; x < intW; x++) {
                         double sum = 0;
-                        for (int m = 0; m < kW; m++) {
-                            int yy = y - wOff + m;
+                        for (int n = 0; n < kH; n++) {
+                            int yy = y - hOff + n;
                             // Samples outside the padded area are skipped, which is the same as
                             // treating them as zero.
                             if (yy >= 0 && yy < intH) {
-                                for (int n = 0; n < kH; n++) {
-                                    int xx = x - hOff + n;
+                                for (int m = 0; m < kW; m++) {
+                                    int xx = x - wOff + m;
                                     if (xx >= 0 && xx < intW) {
                                         sum += kernel[m, n] * intArr[c, yy, xx];
                                     }

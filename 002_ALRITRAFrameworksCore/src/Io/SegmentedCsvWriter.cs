@@ -55,21 +55,21 @@ namespace ALRITRA.Frameworks.Core.Io
         public void Flush() {
             /// Write unsaved lines.
             foreach (object[] unwrittenfields in mUnwrittenLines) {
-            /// if too many lines have been written to the current log file
-            /// then seamlessly open a new log file and make it available by calling WriteRow as expected
-            if ((mCurrentFileCount + 1) > mMaxLines) {
-                if (mCurrentCsvWriter != null) {
-                    mCurrentCsvWriter.Dispose();
+                /// if too many lines have been written to the current log file
+                /// then seamlessly open a new log file and make it available by calling WriteRow as expected
+                if ((mCurrentFileCount + 1) > mMaxLines) {
+                    if (mCurrentCsvWriter != null) {
+                        mCurrentCsvWriter.Dispose();
+                    }
+
+                    /// Increment up the file id.
+                    mCurrentFileId++;
+
+                    string filename = String.Format(mFilenameFormatString, mCurrentFileId);
+                    mCurrentCsvWriter = new CsvWriter(new FileStream(filename, System.IO.FileMode.Create));
+                    mCurrentCsvWriter.WriteRow(mHeaderRow);
+                    mCurrentFileCount = 1; // include header row.
                 }
-
-                /// Increment up the file id.
-                mCurrentFileId++;
-
-                string filename = String.Format(mFilenameFormatString, mCurrentFileId);
-                mCurrentCsvWriter = new CsvWriter(new FileStream(filename, System.IO.FileMode.Create));
-                mCurrentCsvWriter.WriteRow(mHeaderRow);
-                mCurrentFileCount = 1; // include header row.
-            }
 
                 mCurrentCsvWriter.WriteRow(unwrittenfields);
                 mCurrentFileCount++;

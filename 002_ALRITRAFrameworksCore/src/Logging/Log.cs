@@ -72,16 +72,6 @@ namespace ALRITRA.Frameworks.Core.Logging
 			Write( Levels.ERROR, message, null, ex );
 		}
 
-		public static bool RegisterExtension<T>( CreateExtensionDelegate<T> createDelegate ) where T : IExtension
-		{
-			return LogHelper.RegisterExtension( createDelegate );
-		}
-
-		public static bool DeregisterExtension<T>() where T : IExtension
-		{
-			return LogHelper.DeregisterExtension<T>();
-		}
-
 		#endregion
 
 		#region Private methods

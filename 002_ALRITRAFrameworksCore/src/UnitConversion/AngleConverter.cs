@@ -122,11 +122,10 @@ namespace ALRITRA.Frameworks.Core.UnitConversion {
 		public void Init(KnownFormats format) {
 			switch(format) {
 				case KnownFormats.DD_1:
-					// Only DDM_0 sets MinutesFormatStr, so Init(DD_1) called after DDM_0 keeps
-					// minute output; neither case clears it.
 					this.mElementFormatStr = ALRITRA.Frameworks.Core.Properties.Resources.AngleDdFmtStr;
 					this.mSignFormatStr = ALRITRA.Frameworks.Core.Properties.Resources.SignDefaultFmtStr;
 					this.DegreesFormatStr = ALRITRA.Frameworks.Core.Properties.Resources.DegreesFmtStr;
+					this.MinutesFormatStr = null;
 					this.Decimals = 1;
 					this.ZeroPad = true;
 					this.Terse = false;
@@ -270,6 +269,7 @@ namespace ALRITRA.Frameworks.Core.UnitConversion {
 				str = str.Substring(0, posHPos) + " " + str.Substring(posHPos + posHStr.Length, str.Length - posHPos - posHStr.Length);
 			}
 			str = str.Trim();
+			bool minus = str.StartsWith("-");
 			try {ExtractDouble(ref str, new char[]{'\t', ' ', '°', 'o', 'd'}, out degrees, false);}
 			catch {throw new ParseException(ParseErrors.BAD_DEGREES);}
 			// A hint already gives the sign, so a negative number alongside it would be a double
@@ -287,7 +287,7 @@ namespace ALRITRA.Frameworks.Core.UnitConversion {
 			// A negative number or negative hint makes the result negative. Otherwise defaultSign
 			// applies unless a positive hint is present. The magnitude is taken from Math.Abs of
 			// the degrees.
-			if((degrees < 0.0) || (negHPos >= 0) || ((defaultSign < 0) && (posHPos < 0))) {sign = -1;}
+			if(minus || (negHPos >= 0) || ((defaultSign < 0) && (posHPos < 0))) {sign = -1;}
 			str = (str + " " + rest).Trim();
 			return MathHelper.DmsToDegrees(sign, Math.Abs(degrees), minutes, seconds);
 		}

@@ -290,13 +290,12 @@ namespace ALRITRA.Frameworks.Core.UnitConversion {
 		/// <param name="northIs360">Whether or not to express <c>0</c> as <c>360</c>, <c>N 0°</c> as <c>N 360°</c>.</param>
 		/// <param name="outReferenceFrame">One of the <see cref="ReferenceFrames"/> recognized by this class.</param>
 		public void Init(KnownFormats format, bool northIs360, ReferenceFrames outReferenceFrame) {
-			// The settings here mirror AngleConverter.Init. MinutesFormatStr is never cleared, so
-			// switching from DDM_0 to a DD format keeps the minutes.
 			switch(format) {
 				case KnownFormats.DD_1:
 					this.mElementFormatStr = ALRITRA.Frameworks.Core.Properties.Resources.AzimuthDdFmtStr;
 					this.mSignFormatStr = ALRITRA.Frameworks.Core.Properties.Resources.SignDefaultFmtStr;
 					this.DegreesFormatStr = ALRITRA.Frameworks.Core.Properties.Resources.DegreesFmtStr;
+					this.MinutesFormatStr = null;
 					this.Decimals = 1;
 					this.ZeroPad = true;
 					this.Terse = false;
@@ -305,6 +304,7 @@ namespace ALRITRA.Frameworks.Core.UnitConversion {
 					this.mElementFormatStr = ALRITRA.Frameworks.Core.Properties.Resources.AzimuthDdFmtStr;
 					this.mSignFormatStr = ALRITRA.Frameworks.Core.Properties.Resources.SignDefaultFmtStr;
 					this.DegreesFormatStr = ALRITRA.Frameworks.Core.Properties.Resources.DegreesAsciiFmtStr;
+					this.MinutesFormatStr = null;
 					this.Decimals = 1;
 					this.ZeroPad = true;
 					this.Terse = false;

@@ -239,8 +239,7 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
                 double c = 2.0 * Math.Asin(rp / (2.0 * equalAreaRadius));
                 double sC = Math.Sin(c);
                 double cC = Math.Cos(c);
-                // At the exact center rp is zero and this divides by zero, giving NaN.
-                double beta = Math.Asin((cC * this.mSBeta1) + ((h * northing * sC * this.mCBeta1) / rp));
+                double beta = (rp == 0.0) ? Math.Asin(this.mSBeta1) : Math.Asin((cC * this.mSBeta1) + ((h * northing * sC * this.mCBeta1) / rp));
                 latRad = this.mDatum.Ellipsoid.InvAuthalicLatRad(beta);
                 lonRad =
                     this.mLon0Rad +
@@ -250,7 +249,7 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
             }
 
             lat = latRad * 180.0 / Math.PI;
-            lon = lonRad * 180.0 / Math.PI;
+            lon = GeoPoint2d.CorrectLon(lonRad * 180.0 / Math.PI);
             bool ret = MathHelper.Snap(ref lat, -90.0, 90.0, this.EpsilonDeg)
                 && MathHelper.Snap(ref lon, -180.0, 180.0, this.EpsilonDeg);
             lat = GeoPoint2d.CorrectLat(lat);

@@ -24,7 +24,7 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
 		{
 			get
 			{
-				return 180d;
+				return GeoPoint2d.CorrectLon(mLon0 + 180);
 			}
 		}
 
@@ -176,7 +176,8 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
 			mNorthPoleIsPoint = (mPhi1 + mPhi2) > 0;
 			mSouthPoleIsPoint = (mPhi1 + mPhi2) < 0;
 
-			mDatumBounds = new GeoBox2d(mNorthPoleIsPoint ? -85 : -90, -180, mSouthPoleIsPoint ? 85 : 90, 180);
+			double datumBoundsLonShortening = mLon0 == 0 ? 0 : cDefaultLonEpsilon;
+			mDatumBounds = new GeoBox2d(mNorthPoleIsPoint ? -85 : -90, mLon0 - 180 + datumBoundsLonShortening, mSouthPoleIsPoint ? 85 : 90, mLon0 + 180 - datumBoundsLonShortening);
 
 			base.Initialise(8);
 		}
@@ -265,5 +266,7 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
 
 		private double mPhi1;
 		private double mPhi2;
+
+		private const double cDefaultLonEpsilon = 2.77777777777777751E-06;
 	}
 }
