@@ -8,7 +8,7 @@ namespace Tests
 {
     public class MagneticModelTests
     {
-        // NOAA's WMM2010/WMM2015 test values (shared/wmm/*testvalues.txt; GV NaN where NOAA gives none;
+        // NOAA's WMM2010/WMM2015 test values (shared/wmm/*testvalues.txt;
         // 2012.5 = 2 Jul 2012 00:00, 2017.5 = 2 Jul 2017 12:00). The 2007 row is the 2005 model worked
         // out apart (field as the gradient of the potential; GV = D - atan(tan 2 deg sin 45 deg), zone 18).
         [Theory]
@@ -26,7 +26,7 @@ namespace Tests
             Assert.Equal(d, dOut, 2);
             Assert.Equal(i, iOut, 2);
             Assert.Equal(f, fOut, 1);
-            if (!double.IsNaN(gv)) Assert.Equal(gv, gvOut, 2);
+            Assert.Equal(gv, gvOut, 2);
         }
 
         [Fact]
