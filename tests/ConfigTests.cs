@@ -142,6 +142,12 @@ namespace Tests
             Assert.StartsWith("pw=[[DECRYPT:AES256]", aes);
             CoreEnv.WriteConfig("Secret.xml", "pw", aes);
             Assert.Equal("pw=s3c]ret;", Config.Get("Secret.xml").GetString("pw"));
+            // a value ending in a backslash, such as a folder
+            var folder = StringSectionCrypto.CreateEncryptSection(@"C:\dir\", "AES256");
+            var cipher = crypto.EncryptSections(folder + " tail");
+            Assert.StartsWith("[[DECRYPT:AES256]", cipher);
+            Assert.Equal(@"C:\dir\ tail", crypto.DecryptSections(cipher));
+            Assert.Equal(folder + " tail", crypto.DecryptSections(cipher, true));
 
             foreach (var args in new[] { "DPAPI", "DPAPI;" + user })
             {

@@ -31,6 +31,7 @@ namespace Tests
         {
             var password = PasswordHelper.CreatePassword("Secret-1");
             var stored = PasswordHelper.CreatePassword(password.Version, ((PasswordV1)password).Hash, null, null);
+            Assert.StartsWith("1300000:", ((PasswordV1)password).Hash); // PBKDF2-HMAC-SHA1 iterations
 
             Assert.True(stored.ValidatePassword("Secret-1"));
             Assert.False(stored.ValidatePassword("secret-1"));
@@ -72,6 +73,9 @@ namespace Tests
             Assert.Equal(CommonResponseCodes.BadParameter, typed.Code);
             Assert.Equal("no", typed.Details);
             Assert.Equal("x", typed.Item);
+            // a generic type whose argument lives in another assembly (System.dll)
+            var uris = (List<Uri>)SimpleTypedSerializerHelper.ReadFromString(SimpleTypedSerializerHelper.WriteToString(new List<Uri> { new Uri("http://h.example/") }));
+            Assert.Equal(new Uri("http://h.example/"), uris.Single());
             Assert.Null(SimpleTypedSerializerHelper.ReadFromString(SimpleTypedSerializerHelper.WriteToString(null)));
 #pragma warning disable 618
             var net = (SingleItemResponse<string>)NetDataContractSerializerHelper.ReadFromString(NetDataContractSerializerHelper.WriteToString(response));
@@ -165,6 +169,10 @@ namespace Tests
             Assert.Null(PhoneNumber.TryCreate("555 1234"));
             Assert.Null(PhoneNumber.TryCreate("+123456"));
             Assert.Throws<ArgumentException>(() => new PhoneNumber("call me"));
+            // a long run of digits that then fails the pattern is refused at once
+            var longRun = System.Threading.Tasks.Task.Run(() => PhoneNumber.TryCreate("+1" + new string('5', 40) + "x"));
+            Assert.True(longRun.Wait(5000));
+            Assert.Null(longRun.Result);
             // as an SQL parameter the number is passed as written
             Assert.Equal("+1 (555) 123-4567", TestPersistence.Parameter(number).Value);
 
@@ -256,6 +264,12 @@ namespace Tests
             Assert.Equal(~2, CollectionHelper.BinarySearch(new[] { 1, 3, 5 }, 4));
             var ordered = new OrderedDictionary<string, int> { { "z", 1 }, { "a", 2 } };
             Assert.Equal(new[] { "z", "a" }, ordered.Keys);
+            // a pair is in the dictionary, and removed, only with its own value
+            ICollection<KeyValuePair<string, int>> pairs = ordered;
+            Assert.False(pairs.Contains(new KeyValuePair<string, int>("z", 2)));
+            Assert.False(pairs.Remove(new KeyValuePair<string, int>("z", 2)));
+            Assert.True(pairs.Remove(new KeyValuePair<string, int>("z", 1)));
+            Assert.Equal(new[] { "a" }, ordered.Keys);
             Assert.Equal(0, new[] { 1, 2 }.SingleOr(0));
         }
 

@@ -113,6 +113,10 @@ namespace Tests
             Assert.Equal(1, circle.Radius, 9);
             Assert.True(circle.Contains(new CartPoint2d(1, 0.5)));
             Assert.False(circle.Contains(new CartPoint2d(3, 0)));
+            // Points of radius 1 less than 1 apart: the circle encloses both whole.
+            var sec = CartCircle2d.GenerateSec(new[] { new CartPoint2d(0, 0), new CartPoint2d(0.8, 0) }, 1);
+            Assert.Equal(new CartPoint2d(0.4, 0), sec.Center);
+            Assert.Equal(1.4, sec.Radius, 9);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using ALRITRA.Frameworks.Core;
 using ALRITRA.Frameworks.Core.Geometry;
 using ALRITRA.Frameworks.Core.Geometry.Projections;
 using ALRITRA.Frameworks.Core.UnitConversion;
@@ -20,6 +21,20 @@ namespace Tests
             Assert.Equal("26 USG", new VolumeConverter(VolumeConverter.Units.USG).ToString(100, VolumeConverter.Units.L));
             Assert.Equal("01:02:03", new TimeConverter(TimeConverter.Formats.HMS, false).ToString(TimeSpan.FromSeconds(3723)));
             Assert.Equal("1 Minute", new TimeConverter(TimeConverter.Formats.MIN, true).ToString(TimeSpan.FromMinutes(1)));
+        }
+
+        [Fact]
+        public void NegativeTimesKeepTheirSignAndNewOutputUnitsTheirLabel()
+        {
+            int h, m;
+            double s;
+            TimeHelper.TimeSpanToHms(TimeSpan.FromSeconds(-90), 0, out h, out m, out s);
+            Assert.Equal(new[] { 0, -1, -30 }, new[] { h, m, (int)s });
+            Assert.Equal("-00:01:30", new TimeConverter(TimeConverter.Formats.HMS, false).ToString(TimeSpan.FromSeconds(-90)));
+
+            Assert.Equal("25000 m²", new AreaConverter(AreaConverter.Units.HA) { OutUnits = AreaConverter.Units.M2 }.ToString(2.5, AreaConverter.Units.HA));
+            Assert.Equal("26 USG", new VolumeConverter(VolumeConverter.Units.L) { OutUnits = VolumeConverter.Units.USG }.ToString(100, VolumeConverter.Units.L));
+            Assert.EndsWith(" M", new AzimuthConverter { OutReferenceFrame = AzimuthConverter.ReferenceFrames.MAGNETIC }.ToString(12.5));
         }
 
         [Theory]

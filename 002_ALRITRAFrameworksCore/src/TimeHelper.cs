@@ -273,16 +273,16 @@ namespace ALRITRA.Frameworks.Core
 		/// <param name="s">(out) The remainder seconds.</param>
 		public static void TimeSpanToHms( TimeSpan value, int decimals, out int h, out int m, out double s )
 		{
-			// Only the hours carry the sign; minutes and seconds are always non-negative, so -90 s
-			// gives h=0, m=1, s=30 and the sign is lost whenever the hours are zero.
+			// Hours, minutes and seconds all carry the sign, as TimeSpan's own parts do, so -90 s
+			// gives h=0, m=-1, s=-30.
 			int sign = ( value.TotalSeconds < 0 ) ? -1 : +1;
 			// Rounding happens before the split, so 59.996 s with 2 decimals becomes 60.00 and
 			// comes out as m=1, s=0.
 			s = Math.Round( Math.Abs( value.TotalSeconds ), decimals );
 			m = (int)s / 60;
 			h = ( m / 60 ) * sign;
-			s = s - ( m * 60 );
-			m = m % 60;
+			s = ( s - ( m * 60 ) ) * sign;
+			m = ( m % 60 ) * sign;
 		}
 
 		/// <summary>

@@ -8,11 +8,11 @@ namespace ALRITRA.Frameworks.Core.Authentication
 		// Allowed change the salt size, cost factor, plus other implementation changes.
 		private const int cSaltByteSize = 32;
 		private const int cHashByteSize = 32;
-		private const int cIterations = 1000;
+		private const int cIterations = 1300000;
 
 		// cIterations:cSalt:cPDKDF2 includes the salt so that we can change the SaltByteSize and CostFactor
 		// without breaking existing hashes.
-		private const string cDummyHash = "1000:AAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA=:AAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA=";
+		private const string cDummyHash = "1300000:AAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA=:AAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA=";
 
 		#region Hash Location Indexes
 		// Indexes in the above hash structure

@@ -31,7 +31,7 @@ namespace ALRITRA.Frameworks.Core.Collections
 		/// <exception cref="System.ArgumentException">bytes has zero length</exception>
 		/// <exception cref="System.ArgumentOutOfRangeException">bitCount exceeds size of bytes</exception>
 		public BitSequence(byte[] bytes)
-			: this(bytes, bytes.Length * 8)
+			: this(bytes, bytes == null ? 0 : bytes.Length * 8)
 		{
 		}
 
@@ -149,7 +149,7 @@ namespace ALRITRA.Frameworks.Core.Collections
 			{
 				throw new ArgumentNullException("range");
 			}
-			var value = this.UnpackULong(range.StartBit, range.EndBit, 1);
+			var value = this.UnpackULong(range.StartBit, range.StartBit, 1);
 			return value == 1;
 		}
 

@@ -131,7 +131,7 @@ namespace ALRITRA.Frameworks.Core.Collections
 		public uint GetUInt(int lengthBits)
 		{
 			var endBit = this.pointer + lengthBits - 1;
-			if(endBit > this.bs.Length)
+			if(endBit >= this.bs.Length)
 			{
 				throw new System.ArgumentOutOfRangeException("lengthBits");
 			}
@@ -151,7 +151,7 @@ namespace ALRITRA.Frameworks.Core.Collections
 		public double GetDouble(int lengthBits)
 		{
 			var endBit = this.pointer + (lengthBits - 1);
-			if(endBit > this.bs.Length)
+			if(endBit >= this.bs.Length)
 			{
 				throw new System.ArgumentOutOfRangeException("lengthBits");
 			}
@@ -187,7 +187,7 @@ namespace ALRITRA.Frameworks.Core.Collections
 		public string GetBinary(int lengthBits)
 		{
 			var endBit = this.pointer + lengthBits - 1;
-			if(endBit > this.bs.Length)
+			if(endBit >= this.bs.Length)
 			{
 				throw new System.ArgumentOutOfRangeException("lengthBits");
 			}

@@ -116,7 +116,8 @@ namespace ALRITRA.Frameworks.Core.Collections
 
 		public bool Contains(KeyValuePair<TKey, TValue> item)
 		{
-			return ContainsKey(item.Key);
+			TValue value;
+			return TryGetValue(item.Key, out value) && EqualityComparer<TValue>.Default.Equals(value, item.Value);
 		}
 
 		public void CopyTo(KeyValuePair<TKey, TValue>[] array, int arrayIndex)
@@ -140,7 +141,7 @@ namespace ALRITRA.Frameworks.Core.Collections
 
 		public bool Remove(KeyValuePair<TKey, TValue> item)
 		{
-			return Remove(item.Key);
+			return Contains(item) && Remove(item.Key);
 		}
 
 		public IEnumerator<KeyValuePair<TKey, TValue>> GetEnumerator()

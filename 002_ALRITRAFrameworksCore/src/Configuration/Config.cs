@@ -777,12 +777,13 @@ namespace ALRITRA.Frameworks.Core.Configuration
                 ConfigurationHolder config = new ConfigurationHolder(filePath);
 
                 // Another thread may have cached this path during construction. Its instance is
-                // kept, and the one built here is dropped with its watcher still enabled.
+                // kept, and the one built here is dropped with its watcher disposed.
                 lock (sCacheSyncRoot)
                 {
                     // Check cace
                     if (sConfigurationCache.ContainsKey(cacheKey))
                     {
+                        config.mFileWatcher.Dispose();
                         return sConfigurationCache[cacheKey];
                     }
 

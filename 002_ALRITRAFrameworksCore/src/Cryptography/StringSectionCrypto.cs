@@ -29,8 +29,8 @@ namespace ALRITRA.Frameworks.Core.Cryptography
     #region cEncryptFormatStr
 
     /// <summary>
-    /// {0} is the args text and {1} is the value. Any ']' in either must already be escaped, or the
-    /// section would end early when parsed again.
+    /// {0} is the args text and {1} is the value. Any ']' in either, and any '\' before a ']' or at
+    /// the end, must already be escaped, or the section would end early or late when parsed again.
     /// </summary>
     private const string cEncryptFormatStr = "[[ENCRYPT:{0}]{1}]";
     #endregion
@@ -48,11 +48,12 @@ namespace ALRITRA.Frameworks.Core.Cryptography
 
     /// <summary>
     /// With Multiline, ^ anchors each match at a line start. A match holds one text/args/value
-    /// capture per section, and the suffix takes the rest, including line breaks. (?&lt;!\\)\]
-    /// stops an escaped "\]" from closing args or value. Here a value may span line breaks.
+    /// capture per section, and the suffix takes the rest, including line breaks. A ']' after an
+    /// odd run of '\' is escaped and does not close args or value; after an even run (such as "\\]"
+    /// for a value ending in '\') it does. Here a value may span line breaks.
     /// </summary>
     private static readonly Regex sEncryptSectionsRegex =
-         new Regex(@"^((?<text>.*?)\[\[ENCRYPT:(?<args>.+?)(?<!\\)\](?<value>(.|\r|\n)+?)(?<!\\)\])*(?<suffix>.*([\r\n]|\z)+)",
+         new Regex(@"^((?<text>.*?)\[\[ENCRYPT:(?<args>.+?)(?<!(?<!\\)\\(?:\\\\)*)\](?<value>(.|\r|\n)+?)(?<!(?<!\\)\\(?:\\\\)*)\])*(?<suffix>.*([\r\n]|\z)+)",
               RegexOptions.Multiline | RegexOptions.Compiled);
     #endregion
 
@@ -91,7 +92,7 @@ namespace ALRITRA.Frameworks.Core.Cryptography
     /// providers contains none.
     /// </summary>
     private static readonly Regex sDecryptSectionsRegex =
-         new Regex(@"^((?<text>.*?)\[\[DECRYPT:(?<args>.+?)(?<!\\)\](?<value>.+?)(?<!\\)\])*(?<suffix>.*([\r\n]|\z)+)",
+         new Regex(@"^((?<text>.*?)\[\[DECRYPT:(?<args>.+?)(?<!(?<!\\)\\(?:\\\\)*)\](?<value>.+?)(?<!(?<!\\)\\(?:\\\\)*)\])*(?<suffix>.*([\r\n]|\z)+)",
               RegexOptions.Multiline | RegexOptions.Compiled);
     #endregion
 
@@ -282,7 +283,7 @@ namespace ALRITRA.Frameworks.Core.Cryptography
       // An empty value also throws, since both patterns need at least one value character.
       if (string.IsNullOrEmpty(value)) { throw new ArgumentNullException("value"); }
 
-      // For example, the value "a]b" is written as "a\]b".
+      // For example, the value "a]b" is written as "a\]b", and "C:\dir\" as "C:\dir\\".
       return string.Format(cEncryptFormatStr, Escape(StringHelper.Join(";", args)), Escape(value));
     }
     #endregion
@@ -295,9 +296,10 @@ namespace ALRITRA.Frameworks.Core.Cryptography
 
     private static string Escape(string unescaped)
     {
-      // Only ']' is escaped, because it is the only character the patterns treat as a terminator.
-      // For example, "x]y" becomes "x\]y".
-      return unescaped.Replace("]", @"\]");
+      // ']' is the only character the patterns treat as a terminator, so it is escaped, and so is
+      // each '\' of a run before a ']' or at the end. For example, "x]y" becomes "x\]y", and
+      // "x\" becomes "x\\"; a '\' elsewhere is kept as it is.
+      return Regex.Replace(unescaped, @"(\\*)(\]|\z)", m => m.Groups[1].Value + m.Groups[1].Value + (m.Groups[2].Length > 0 ? @"\]" : string.Empty));
     }
     #endregion
 
@@ -305,7 +307,7 @@ namespace ALRITRA.Frameworks.Core.Cryptography
 
     private static string Unescape(string escaped)
     {
-      return escaped.Replace(@"\]", "]");
+      return Regex.Replace(escaped, @"(\\+)(\]|\z)", m => new string('\\', m.Groups[1].Length / 2) + m.Groups[2].Value);
     }
     #endregion
 
@@ -406,7 +408,9 @@ namespace ALRITRA.Frameworks.Core.Cryptography
       {
         // The name comparison ignores case. Under any other account Encrypt returns null, so the
         // section is not protected for the wrong user.
-        bool userMatches = string.Equals(WindowsIdentity.GetCurrent().Name, User, StringComparison.InvariantCultureIgnoreCase);
+        bool userMatches;
+        using (WindowsIdentity identity = WindowsIdentity.GetCurrent())
+        { userMatches = string.Equals(identity.Name, User, StringComparison.InvariantCultureIgnoreCase); }
 
         if (Scope == DataProtectionScope.CurrentUser && !userMatches)
         { return null; }
@@ -476,7 +480,9 @@ namespace ALRITRA.Frameworks.Core.Cryptography
         string keyName = args.Length > 1 ? args[1] : cDefaultAes256CryptoKey;
         // Keys are stored per Windows account. The default key name run as "DOMAIN\svc" looks up
         // "aes256CryptoKey-DOMAIN\svc".
-        string keyConfigName = string.Format("{0}-{1}", keyName, WindowsIdentity.GetCurrent().Name);
+        string keyConfigName;
+        using (WindowsIdentity identity = WindowsIdentity.GetCurrent())
+        { keyConfigName = string.Format("{0}-{1}", keyName, identity.Name); }
         
         // The key is the UTF-8 bytes of the stored string, so 32 ASCII characters give a 256-bit
         // key. Keys of 16 or 24 bytes are also accepted.

@@ -18,7 +18,7 @@ namespace ALRITRA.Frameworks.Core.Domain
 		/// The number must start with '+' and a country code of 1 to 3 digits. After that it may
 		/// have one group in brackets, then groups of digits split by optional '.' or '-'.
 		/// </summary>
-		private static readonly Regex sWellFormedRegex = new Regex(@"^\+[0-9]{1,3}(?:[\.\-]?\([0-9]{0,13}\))?(?:[\.\-]?[0-9]+)*$", RegexOptions.Compiled | RegexOptions.CultureInvariant);
+		private static readonly Regex sWellFormedRegex = new Regex(@"^\+[0-9]{1,3}(?:[\.\-]?\([0-9]{0,13}\))?[0-9]*(?:[\.\-][0-9]+)*$", RegexOptions.Compiled | RegexOptions.CultureInvariant);
 		private static readonly Regex sStripNonDigitsRegex = new Regex(@"[^\d]", RegexOptions.Compiled | RegexOptions.CultureInvariant);
 
 		private string mNormalized;

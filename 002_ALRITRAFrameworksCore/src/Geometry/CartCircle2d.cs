@@ -140,17 +140,17 @@ namespace ALRITRA.Frameworks.Core.Geometry
 					for (var j = 0; j < i; j++)
 					{
 						var p2 = points[j];
-						// Points within pointRadius of p1 are skipped instead of widening the
-						// circle; with 0 only exact duplicates of p1 are skipped.
-						if (!sec.Contains(p2) && !CartPoint2d.AreInRadius(p1, p2, pointRadius))
+						// Only exact duplicates of p1 are skipped; the circles of radius
+						// pointRadius are covered by padding the circle of the points at the end.
+						if (!sec.Contains(p2) && !CartPoint2d.AreInRadius(p1, p2, 0))
 						{
 							sec = new CartCircle2d(p1, p2);
 							for (var k = 0; k < j; k++)
 							{
 								var p3 = points[k];
 								if (!sec.Contains(p3)
-									&& !CartPoint2d.AreInRadius(p1, p3, pointRadius)
-									&& !CartPoint2d.AreInRadius(p2, p3, pointRadius)
+									&& !CartPoint2d.AreInRadius(p1, p3, 0)
+									&& !CartPoint2d.AreInRadius(p2, p3, 0)
 								)
 								{
 									sec = new CartCircle2d(p1, p2, p3);
@@ -160,8 +160,8 @@ namespace ALRITRA.Frameworks.Core.Geometry
 					}
 				}
 			}
-			// An empty list returns the default zero circle at the origin.
-			return sec;
+			// An empty list returns the default circle at the origin, of radius pointRadius.
+			return new CartCircle2d(sec.Center, sec.Radius + pointRadius);
 		}
 	}
 }

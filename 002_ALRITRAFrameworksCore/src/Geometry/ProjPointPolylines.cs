@@ -560,9 +560,10 @@ namespace ALRITRA.Frameworks.Core.Geometry
             private static IList<ICartPoint2d> Jitter(List<ICartPoint2d> points)
             {
                 bool share = false;
-                for (int i = 1; i < points.Count; i++)
+                var xs = new HashSet<double>();
+                for (int i = 0; i < points.Count; i++)
                 {
-                    if (points[i - 1].X == points[i].X)
+                    if (!xs.Add(points[i].X))
                     {
                         share = true;
                         break;
@@ -578,6 +579,7 @@ namespace ALRITRA.Frameworks.Core.Geometry
                 do
                 {
                     share = false;
+                    xs.Clear();
                     double t = random.NextDouble() * Math.PI * 2.0;
                     double sinT = Math.Sin(t);
                     double cosT = Math.Cos(t);
@@ -586,7 +588,7 @@ namespace ALRITRA.Frameworks.Core.Geometry
                         ICartPoint2d p0 = points[i];
                         ICartPoint2d p1 = new CartPoint2d(
                             (p0.X * cosT) - (p0.Y * sinT), (p0.X * sinT) + (p0.Y * cosT));
-                        if (i > 0 && result[i - 1].X == p1.X)
+                        if (!xs.Add(p1.X))
                         {
                             share = true;
                             break;

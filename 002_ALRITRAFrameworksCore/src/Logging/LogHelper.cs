@@ -525,9 +525,10 @@ namespace ALRITRA.Frameworks.Core.Logging
                 var l = new List<Log.IExtension>();
                 lock (sSyncRoot)
                 {
-                    // The depth counter stops an extension that logs an error from triggering
-                    // another round of notifications. The finally block undoes the increment even
-                    // on early return.
+                    // The depth counter, one per thread, stops an extension that logs an error
+                    // from triggering another round of notifications; errors logged at once on
+                    // other threads are still notified. The finally block undoes the increment
+                    // even on early return.
                     ++sOnErrorLoggedDepth;
 
                     if (sOnErrorLoggedDepth > 1) {
@@ -652,9 +653,11 @@ namespace ALRITRA.Frameworks.Core.Logging
                         throw new ApplicationException("Logging has failed");
 
                     // Writes a test message through the new configuration. An error in it reaches
-                    // UnsafeRecover in RECOVERING state and throws, which lands in the catch
-                    // below.
+                    // UnsafeRecover in RECOVERED state, which fails logging; that lands in the
+                    // catch below.
                     Message(type, Log.Levels.INFO, "[logging reinitialisation test]");
+                    if (sState == States.FAILED)
+                        throw new ApplicationException("Logging has failed");
                     EmitDiagnostic(Log.Levels.WARN, "Logging reinitialized using defaults.");
                     ret = true;
                 }
@@ -753,6 +756,7 @@ namespace ALRITRA.Frameworks.Core.Logging
         /// </summary>
         private static OrderedDictionary<Type, Log.IExtension> sExtensionsByType = new OrderedDictionary<Type, Log.IExtension>();
         private static States sState = States.UNINITIALIZED;
-        private static int sOnErrorLoggedDepth = 0;
+        [ThreadStatic]
+        private static int sOnErrorLoggedDepth;
     }
 }

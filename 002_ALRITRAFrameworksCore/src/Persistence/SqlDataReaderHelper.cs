@@ -39,8 +39,10 @@ namespace ALRITRA.Frameworks.Core.Persistence {
 			sSimpleReadMethodNamesByType.Add(typeof(Boolean), "GetBoolean");
 			sSimpleReadMethodNamesByType.Add(typeof(Boolean?), "GetBoolean");
 
-			sSimpleReadMethodNamesByType.Add(typeof(Char), "GetChar");
-			sSimpleReadMethodNamesByType.Add(typeof(Char?), "GetChar");
+			// SqlDataReader does not support GetChar, so a character column is read as a string and
+			// its first character is taken.
+			sSimpleReadMethodNamesByType.Add(typeof(Char), "GetString");
+			sSimpleReadMethodNamesByType.Add(typeof(Char?), "GetString");
 
 			sSimpleReadMethodNamesByType.Add(typeof(String), "GetString");
 
@@ -76,7 +78,8 @@ namespace ALRITRA.Frameworks.Core.Persistence {
 
 					// The cast unboxes to T, so Int32? receives the Int32 from GetInt32; a column
 					// whose stored type differs from T throws from the reader inside Invoke.
-					item = (T)method.Invoke(reader, new Object[] { index });
+					Object value = method.Invoke(reader, new Object[] { index });
+					item = (T)((typeof(T) == typeof(Char) || typeof(T) == typeof(Char?)) ? ((String)value)[0] : value);
 					return true;
 				}
 			} else {

@@ -120,7 +120,11 @@ namespace ALRITRA.Frameworks.Core.Serialization
 			public override void WriteStartObject(XmlDictionaryWriter writer, object graph)
 			{
 				System.Type type = graph.GetType();
-				string typeName = string.Format(CultureInfo.CurrentCulture, "{0},{1}", type.ToString(), type.Assembly.GetName().Name);
+				// A generic type's arguments are assembly-qualified, so that each is found in its own
+				// assembly when read back.
+				string name = !type.IsGenericType ? type.ToString() : string.Format(CultureInfo.InvariantCulture, "{0}[{1}]", type.GetGenericTypeDefinition().FullName,
+					string.Join(",", System.Array.ConvertAll(type.GetGenericArguments(), t => "[" + t.AssemblyQualifiedName + "]")));
+				string typeName = string.Format(CultureInfo.CurrentCulture, "{0},{1}", name, type.Assembly.GetName().Name);
 				writer.WriteStartElement("TypedItem", TypedItemNamespace);
 				writer.WriteAttributeString("TypeName", TypedItemNamespace, typeName);
 			}

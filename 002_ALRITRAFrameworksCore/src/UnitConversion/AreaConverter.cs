@@ -141,9 +141,9 @@ namespace ALRITRA.Frameworks.Core.UnitConversion {
 			return StringHelper.ReplaceWhitespace(elementFormatStr, " ").Trim();
 		}
 
-		/// <summary>The output units of <see cref="ToString"/>.</summary>
+		/// <summary>The output units of <see cref="ToString"/>; setting it assigns their formatting, as <see cref="Init"/> does.</summary>
 		public Units OutUnits {
-			get {return mOutUnits;} set {mOutUnits = value;}
+			get {return mOutUnits;} set {Init(value);}
 		}
 
 		/// <returns>The specified value converted to this instance's output units.</returns>

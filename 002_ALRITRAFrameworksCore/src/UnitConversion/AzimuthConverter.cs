@@ -118,9 +118,13 @@ namespace ALRITRA.Frameworks.Core.UnitConversion {
 			return StringHelper.ReplaceWhitespace(elementFormatStr, " ").Trim();
 		}
 
-		/// <summary>The reference frame of <see cref="ToString"/>.</summary>
+		/// <summary>The reference frame of <see cref="ToString"/>; setting it sets its label too.</summary>
 		public ReferenceFrames OutReferenceFrame {
-			get {return mOutReferenceFrame;} set {mOutReferenceFrame = value;}
+			get {return mOutReferenceFrame;}
+			set {
+				mOutReferenceFrame = value;
+				mReferenceFrameStr = (value == ReferenceFrames.MAGNETIC) ? ALRITRA.Frameworks.Core.Properties.Resources.AzimuthMStr : ALRITRA.Frameworks.Core.Properties.Resources.AzimuthTStr;
+			}
 		}
 
 		/// <returns>The specified azimuth converted to this instance's reference frame.</returns>
@@ -323,8 +327,7 @@ namespace ALRITRA.Frameworks.Core.UnitConversion {
 			}
 			this.mNorthIs360 = northIs360;
 			this.mOutReferenceFrame = outReferenceFrame;
-			// The frame label is set from the output frame, so changing OutReferenceFrame later
-			// leaves the old label in place.
+			// The frame label is set from the output frame, as OutReferenceFrame's setter does.
 			switch(outReferenceFrame) {
 				case ReferenceFrames.MAGNETIC:
 					this.mReferenceFrameStr = ALRITRA.Frameworks.Core.Properties.Resources.AzimuthMStr;

@@ -107,13 +107,13 @@ namespace ALRITRA.Frameworks.Core.UnitConversion
         }
 
         /// <summary>
-        /// Setting this alone does not refresh the format strings, so the text can show a unit
-        /// suffix that differs from the converted value. Call Init to change both together.
+        /// Setting this assigns the units' format strings too, as Init does, so the text shows the
+        /// unit of the converted value.
         /// </summary>
         public Units OutUnits
         {
             get { return mOutUnits; }
-            set { mOutUnits = value; }
+            set { Init(value); }
         }
 
         public double Convert(double value, Units inUnits)

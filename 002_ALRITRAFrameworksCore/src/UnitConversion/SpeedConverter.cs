@@ -81,12 +81,12 @@ namespace ALRITRA.Frameworks.Core.UnitConversion
         }
 
         /// <summary>
-        /// Changing this without calling Init leaves the old unit text in ElementFormatStr.
+        /// Changing this assigns the new unit text to ElementFormatStr, as Init does.
         /// </summary>
         public Units OutUnits
         {
             get { return mOutUnits; }
-            set { mOutUnits = value; }
+            set { Init(value); }
         }
 
         public double Convert(double value, Units inUnits)

@@ -501,7 +501,7 @@ namespace ALRITRA.Frameworks.Core.UnitConversion
 					TimeHelper.TimeSpanToHms(value, mDecimals, out hrs, out mins, out secs);
 					valueStr = string.Format(mElementFormatStr, string.Format(mHmsFormatStr,
 						value.TotalSeconds < 0 ? "-" : string.Empty, IntToString(Math.Abs(hrs), 2),
-						IntToString(mins, 2), DoubleToString(secs, 2)), string.Empty);
+						IntToString(Math.Abs(mins), 2), DoubleToString(Math.Abs(secs), 2)), string.Empty);
 					break;
 				default:
 					throw new ArgumentException("Unsupported format", "format");

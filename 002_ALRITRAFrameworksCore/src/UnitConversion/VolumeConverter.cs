@@ -142,7 +142,7 @@ namespace ALRITRA.Frameworks.Core.UnitConversion
 		public Units OutUnits
 		{
 			get { return mOutUnits; }
-			set { mOutUnits = value; }
+			set { Init(value); }
 		}
 
 		/// <summary>

@@ -142,7 +142,7 @@ namespace ALRITRA.Frameworks.Core.Wcf
 				if (endpoint.Binding == null)
 				{
 					// Create or fetch a binding with settings taken from .NET config
-					endpoint.Binding = CreateBinding(element.Binding, group);
+					endpoint.Binding = CreateBinding(element.Binding, element.BindingConfiguration, group);
 				}
 				if (endpoint.Address == null)
 				{
@@ -167,26 +167,26 @@ namespace ALRITRA.Frameworks.Core.Wcf
 		/// Creates a binding from config.
 		/// </summary>
 		/// <returns>The new binding</returns>
-		private Binding CreateBinding(string bindingName, ServiceModelSectionGroup group)
+		private Binding CreateBinding(string bindingName, string bindingConfiguration, ServiceModelSectionGroup group)
 		{
 			Binding binding;
 			BindingCollectionElement element = group.Bindings[bindingName];
-			// When the binding section has named configurations, the one named like this
-			// endpoint's configuration name must exist, otherwise loading throws.
-			if ( element.ConfiguredBindings.Count > 0 )
+			// When the endpoint names a binding configuration, that configuration must exist,
+			// otherwise loading throws.
+			if ( !string.IsNullOrEmpty( bindingConfiguration ) )
 			{
-				// Search through configured bindings list: find one with our name
+				// Search through configured bindings list: find the one the endpoint names
 				IBindingConfigurationElement configuredBinding = null;
 				foreach ( IBindingConfigurationElement bindingConfigElement in element.ConfiguredBindings )
 				{
-					if ( string.Equals( bindingConfigElement.Name, mConfigurationName ) )
+					if ( string.Equals( bindingConfigElement.Name, bindingConfiguration ) )
 					{
 						configuredBinding = bindingConfigElement;
 						break;
 					}
 				}
 				if ( configuredBinding == null )
-					throw new ConfigurationErrorsException(String.Format("Configuration '{0}' is not found", this.mConfigurationName));
+					throw new ConfigurationErrorsException(String.Format("Configuration '{0}' is not found", bindingConfiguration));
 				binding = this.CreateCustomBinding(configuredBinding);
 				// The binding is built plain by type first and then filled with the configured
 				// settings.
@@ -206,6 +206,11 @@ namespace ALRITRA.Frameworks.Core.Wcf
 		/// <returns>The new, unconfigured binding</returns>
 		private Binding CreateCustomBinding(IBindingConfigurationElement configElement)
 		{
+			// Derived configurations are tested before their base ones, so each gets its own binding.
+			if ( configElement is WS2007HttpBindingElement )
+				return new WS2007HttpBinding();
+			if ( configElement is WS2007FederationHttpBindingElement )
+				return new WS2007FederationHttpBinding();
 			if ( configElement is CustomBindingElement )
 				return new CustomBinding();
 			if ( configElement is BasicHttpBindingElement )

@@ -81,23 +81,23 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
 
             if (string.IsNullOrEmpty(latZone))
             {
-                mZone = string.Format("{0}", maingLonZoneNo);
+                // The zone text is set once the zone is accepted, so a rejected zone keeps the old one.
                 SetParameters(maingLonZoneNo, true);
+                mZone = string.Format("{0}", maingLonZoneNo);
             }
             else
             {
                 // The band letter is upper-cased, so "60g" and "60G" give the same zone text.
                 var latZoneCh = latZone.ToUpper()[0];
-                mZone = string.Format("{0}{1}", maingLonZoneNo, latZoneCh);
                 SetParameters(latZoneCh, maingLonZoneNo);
+                mZone = string.Format("{0}{1}", maingLonZoneNo, latZoneCh);
             }
         }
 
         private void SetParameters(char latZone, uint lonZone)
         {
-            // Bands from C to X are accepted; this string also contains I, which is passed through
-            // to the northern test below.
-            var southernLatLabels = "CDEFGHIJKLMNPQRSTUVWX";
+            // Bands from C to X are accepted, omitting I and O.
+            var southernLatLabels = "CDEFGHJKLMNPQRSTUVWX";
             // Bands from N onwards are northern and take a false northing of 0; the others take
             // 10000000.
             var northernLatLabels = "NPQRSTUVWXYZ";
