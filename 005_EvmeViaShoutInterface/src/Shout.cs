@@ -87,8 +87,13 @@ namespace EvmeVia.ShoutInterface
 
         public void ExecuteCommand(string command, bool waitForOK)
         {
-            
-            CommandResponse = string.Empty;
+            // Cleared under the read thread's lock, with any unfinished reply text, so this
+            // command's response starts empty.
+            lock (mReceivedLock)
+            {
+                mReceived = string.Empty;
+                CommandResponse = string.Empty;
+            }
 
             if (waitForOK)
             {

@@ -264,8 +264,11 @@ namespace EvmeVia.ShoutInterface
             mWriteThread = null;
 
             //  Clear queue
-            mWriteQueued.Reset();
-            mWriteQueue.Clear();
+            lock (mQueueLock)
+            {
+                mWriteQueued.Reset();
+                mWriteQueue.Clear();
+            }
 
             // mReadsComplete is set only when an outstanding read completes. If the device sends
             // nothing, this wait times out after 500 ms and Close ends the read.
@@ -415,6 +418,10 @@ namespace EvmeVia.ShoutInterface
                 }
                 catch (Exception)
                 {
+                    // A failed write stops the write loop, as a failed read does, and is not
+                    // reported as a completed write.
+                    mCancelIo = true;
+                    return;
                 }
             }
 
