@@ -122,8 +122,17 @@ namespace ALRITRA.Frameworks.Core.UnitConversion {
 		public ReferenceFrames OutReferenceFrame {
 			get {return mOutReferenceFrame;}
 			set {
+				switch(value) {
+					case ReferenceFrames.MAGNETIC:
+						this.mReferenceFrameStr = ALRITRA.Frameworks.Core.Properties.Resources.AzimuthMStr;
+						break;
+					case ReferenceFrames.TRUE:
+						this.mReferenceFrameStr = ALRITRA.Frameworks.Core.Properties.Resources.AzimuthTStr;
+						break;
+					default:
+						throw new ArgumentException("Unsupported reference frame", "value");
+				}
 				mOutReferenceFrame = value;
-				mReferenceFrameStr = (value == ReferenceFrames.MAGNETIC) ? ALRITRA.Frameworks.Core.Properties.Resources.AzimuthMStr : ALRITRA.Frameworks.Core.Properties.Resources.AzimuthTStr;
 			}
 		}
 
@@ -326,18 +335,8 @@ namespace ALRITRA.Frameworks.Core.UnitConversion {
 					throw new ArgumentException("Unsupported format", "format");
 			}
 			this.mNorthIs360 = northIs360;
-			this.mOutReferenceFrame = outReferenceFrame;
-			// The frame label is set from the output frame, as OutReferenceFrame's setter does.
-			switch(outReferenceFrame) {
-				case ReferenceFrames.MAGNETIC:
-					this.mReferenceFrameStr = ALRITRA.Frameworks.Core.Properties.Resources.AzimuthMStr;
-					break;
-				case ReferenceFrames.TRUE:
-					this.mReferenceFrameStr = ALRITRA.Frameworks.Core.Properties.Resources.AzimuthTStr;
-					break;
-				default:
-					throw new ArgumentException("Unsupported reference frame", "outReferenceFrame");
-			}
+			// The frame label is set from the output frame by OutReferenceFrame's setter.
+			this.OutReferenceFrame = outReferenceFrame;
 		}
 
 		#endregion
