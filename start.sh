@@ -11,4 +11,4 @@ stubs/bin/ShoutDevice "${SHOUT_SERIAL:-300234010753370}" > "$device_log" & devic
 trap 'kill $server $device 2>/dev/null; echo "ShoutDevice log: $device_log"' EXIT
 until [ -s "$device_log" ]; do sleep 0.1; done
 export HIDSTUB_DEVICE=$(head -n 1 "$device_log") LD_LIBRARY_PATH="$PWD/stubs/bin" LD_PRELOAD=libhid.so
-mono 001_ShoutConfigurator/src/ShoutConfigurator/bin/Debug/net48/ShoutConfigurator.exe
+mono ShoutConfigurator/bin/Debug/net48/ShoutConfigurator.exe
