@@ -290,7 +290,7 @@ namespace EvmeVia.ShoutInterface
             }
 
             // Maximum size to write to device
-            var dataPayloadSize = sUSBPacketSize - 3;
+            var dataPayloadSize = sUSBPacketSize - sUSBHeaderSize;
 
             // Iterate through the complete packet, with the payload size calculted above
             for (var packetOffset = 0; packetOffset < buffer.Length; packetOffset += dataPayloadSize)
@@ -330,7 +330,7 @@ namespace EvmeVia.ShoutInterface
             var dataRequestMessage = new byte[sUSBPacketSize];
 
             dataRequestMessage[0] = 0x00;
-            dataRequestMessage[1] = sUSBReadRequestPacketType;
+            dataRequestMessage[sUSBPacketTypeIndex] = sUSBReadRequestPacketType;
 
             EnqueuePacket(dataRequestMessage);
         }
@@ -364,10 +364,10 @@ namespace EvmeVia.ShoutInterface
         {
             // Its type byte 0x00 differs from the data (0x05) and read-request (0x04) types. The
             // value in byte 2 is sent as-is.
-            var flowControlRegistersMessage = new byte[65];
+            var flowControlRegistersMessage = new byte[sUSBPacketSize];
 
             flowControlRegistersMessage[0] = 0x00;
-            flowControlRegistersMessage[1] = 0x00;
+            flowControlRegistersMessage[sUSBPacketTypeIndex] = 0x00;
             flowControlRegistersMessage[2] = 61;
 
             EnqueuePacket(flowControlRegistersMessage);

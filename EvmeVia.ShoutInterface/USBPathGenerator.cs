@@ -132,19 +132,19 @@ namespace EvmeVia.ShoutInterface
         // We need this magic of Win32 interface functions to obtain Device string;
         static string GetDevicePath(IntPtr hInfoSet, ref DeviceInterfaceData deviceInterface)
         {
-            uint requiredSizeIsEight = 0;
+            uint requiredSize = 0;
             // This first call passes no buffer; it is expected to fail and only reports the
             // required size. If it succeeds instead, or the second call fails, the method returns
             // null.
-            if (!SetupDiGetDeviceInterfaceDetail(hInfoSet, ref deviceInterface, IntPtr.Zero, 0, ref requiredSizeIsEight, IntPtr.Zero))
+            if (!SetupDiGetDeviceInterfaceDetail(hInfoSet, ref deviceInterface, IntPtr.Zero, 0, ref requiredSize, IntPtr.Zero))
             {
-                var did = new DeviceInterfaceDetailData();
+                var detailData = new DeviceInterfaceDetailData();
                 // The size field must hold the native structure's fixed header size, 8 for 64-bit
                 // and 5 for 32-bit ANSI, not the marshalled size.
-                did.Size = (UInt32)(IntPtr.Size == 8 ? 8 : 5);
-                if (SetupDiGetDeviceInterfaceDetail(hInfoSet, ref deviceInterface, ref did, requiredSizeIsEight, ref requiredSizeIsEight, IntPtr.Zero))
+                detailData.Size = (UInt32)(IntPtr.Size == 8 ? 8 : 5);
+                if (SetupDiGetDeviceInterfaceDetail(hInfoSet, ref deviceInterface, ref detailData, requiredSize, ref requiredSize, IntPtr.Zero))
                 {
-                    return did.DevicePath;
+                    return detailData.DevicePath;
                 }
 
             }
