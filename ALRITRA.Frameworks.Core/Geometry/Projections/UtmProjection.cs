@@ -18,7 +18,7 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
     {
         private string mZone;
 
-        private const string sDefaultZone = "60G";
+        private const string cDefaultZone = "60G";
 
         public override string Name
         {
@@ -42,7 +42,7 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
 
         public UtmProjection()
         {
-            SetParameters(sDefaultZone);
+            SetParameters(cDefaultZone);
         }
 
         /// <summary>
@@ -67,12 +67,12 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
                 throw new ArgumentException("Invalid zone", "zone");
             }
 
-            uint maingLonZoneNo;
+            uint lonZoneNo;
             try
             {
                 // The regex guarantees digits, so parsing fails here only on unusual Unicode
                 // digits; the range check comes later, in the zone-number overload.
-                maingLonZoneNo = uint.Parse(lonZone);
+                lonZoneNo = uint.Parse(lonZone);
             }
             catch (Exception ex)
             {
@@ -82,27 +82,27 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
             if (string.IsNullOrEmpty(latZone))
             {
                 // The zone text is set once the zone is accepted, so a rejected zone keeps the old one.
-                SetParameters(maingLonZoneNo, true);
-                mZone = string.Format("{0}", maingLonZoneNo);
+                SetParameters(lonZoneNo, true);
+                mZone = string.Format("{0}", lonZoneNo);
             }
             else
             {
                 // The band letter is upper-cased, so "60g" and "60G" give the same zone text.
                 var latZoneCh = latZone.ToUpper()[0];
-                SetParameters(latZoneCh, maingLonZoneNo);
-                mZone = string.Format("{0}{1}", maingLonZoneNo, latZoneCh);
+                SetParameters(latZoneCh, lonZoneNo);
+                mZone = string.Format("{0}{1}", lonZoneNo, latZoneCh);
             }
         }
 
         private void SetParameters(char latZone, uint lonZone)
         {
             // Bands from C to X are accepted, omitting I and O.
-            var southernLatLabels = "CDEFGHJKLMNPQRSTUVWX";
+            var validLatLabels = "CDEFGHJKLMNPQRSTUVWX";
             // Bands from N onwards are northern and take a false northing of 0; the others take
             // 10000000.
             var northernLatLabels = "NPQRSTUVWXYZ";
             var testChar = latZone.ToString();
-            if (!southernLatLabels.Contains(testChar))
+            if (!validLatLabels.Contains(testChar))
             {
                 throw new ArgumentException("Invalid zone", "latZone");
             }
