@@ -130,9 +130,9 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
             mMc = M(latRad);
 
             // Bounds
-            var pole = SouthPoleIsPoint ? -90 : -85;
-            var antipole = NorthPoleIsPoint ? 90 : 85;
-            mDatumBounds = new GeoBox2d(pole, antipole, 180.0);
+            var south = SouthPoleIsPoint ? -90 : -85;
+            var north = NorthPoleIsPoint ? 90 : 85;
+            mDatumBounds = new GeoBox2d(south, north, 180.0);
 
             // Create converters
             Initialise(8);
@@ -144,10 +144,10 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
         /// </summary>
         private double M(double latRad)
         {
-            double sqE2 = Datum.Ellipsoid.Eccentricity2;
+            double e2 = Datum.Ellipsoid.Eccentricity2;
             double sinLat = Math.Sin(latRad);
             double sinLatSq = sinLat * sinLat;
-            return Math.Cos(latRad) / Math.Sqrt(1.0 - sqE2 * sinLatSq);
+            return Math.Cos(latRad) / Math.Sqrt(1.0 - e2 * sinLatSq);
         }
 
         /// <summary>
@@ -158,8 +158,8 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
         {
             // Isometric conformal latitude for the ellipsoid
             double e = Datum.Ellipsoid.Eccentricity;
-            double sinLat = e * Math.Sin(latRad);
-            return Math.Tan(Math.PI / 4.0 - latRad / 2.0) / Math.Pow((1.0 - sinLat) / (1.0 + sinLat), e / 2.0);
+            double eSinLat = e * Math.Sin(latRad);
+            return Math.Tan(Math.PI / 4.0 - latRad / 2.0) / Math.Pow((1.0 - eSinLat) / (1.0 + eSinLat), e / 2.0);
         }
 
         protected override bool DatumToWorld_Unbounded(double lat, double lon, out double easting, out double northing)
