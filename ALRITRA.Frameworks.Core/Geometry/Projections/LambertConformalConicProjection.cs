@@ -167,7 +167,6 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
 			mF = M1/(mN*Math.Pow(T1, mN));
 
 			// Precompute projection origin
-			double lat0Rad = mLat0 * Math.PI / 180;
 			mLon0Rad = mLon0 * Math.PI / 180;
 			mRho0 = Rho(mLat0);
 

@@ -161,7 +161,7 @@ namespace ALRITRA.Frameworks.Core.Geometry.Projections
             // -180 to -174 and zone 60 from 174 to 180.
             if (lonZone == 0 || lonZone > 60) throw new ArgumentException("Invalid lonZone");
 
-            double westLongZone = ((double)lonZone - 31.0) * 6.0;
+            double westLongZone = (lonZone - 31.0) * 6.0;
             var eastLongZone = westLongZone + 6.0;
             SetParameters(westLongZone, eastLongZone, north);
         }
