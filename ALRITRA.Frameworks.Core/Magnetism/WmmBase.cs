@@ -75,8 +75,8 @@ namespace ALRITRA.Frameworks.Core.Magnetism
                 }
                 for (int n = m + 1; n <= cMaxDegree; n++)
                 {
-                    double k1 = Math.Sqrt((double)(n * n - m * m));
-                    double k2 = (n - 1 > m) ? Math.Sqrt((double)((n - 1) * (n - 1) - m * m)) : 0.0;
+                    double k1 = Math.Sqrt(n * n - m * m);
+                    double k2 = (n - 1 > m) ? Math.Sqrt((n - 1) * (n - 1) - m * m) : 0.0;
                     double p2 = (n - 1 > m) ? pnm[n - 2, m] : 0.0;
                     double dp2 = (n - 1 > m) ? dpnm[n - 2, m] : 0.0;
                     pnm[n, m] = ((2 * n - 1) * cosT * pnm[n - 1, m] - k2 * p2) / k1;
