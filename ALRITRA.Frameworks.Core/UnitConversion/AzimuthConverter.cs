@@ -257,11 +257,11 @@ namespace ALRITRA.Frameworks.Core.UnitConversion {
 				// An explicit true marker is checked first, then a magnetic marker. Only the text
 				// matched by the regex is parsed. The result is always returned relative to true
 				// north.
-				Match m = kTMatcher.Match(str);
+				Match m = sTMatcher.Match(str);
 				if(m.Success) {
 					return MathHelper.NormalizeAngle(AngleConverter.Parse(m.Value));
 				}
-				m = kMMatcher.Match(str);
+				m = sMMatcher.Match(str);
 				if(m.Success) {
 					return Convert(
 						AngleConverter.Parse(m.Value), wgs84P, wgs84HeightM, utcTime,
@@ -284,11 +284,11 @@ namespace ALRITRA.Frameworks.Core.UnitConversion {
 
 		#region Private Members
 
-		private static Regex kTMatcher = new Regex(
+		private static Regex sTMatcher = new Regex(
 			ALRITRA.Frameworks.Core.Properties.Resources.AzimuthTMatchRegex, RegexOptions.Compiled
 		);
 
-		private static Regex kMMatcher = new Regex(
+		private static Regex sMMatcher = new Regex(
 			ALRITRA.Frameworks.Core.Properties.Resources.AzimuthMMatchRegex, RegexOptions.Compiled
 		);
 
