@@ -15,13 +15,13 @@ namespace ALRITRA.Frameworks.Core
     /// <summary>
     /// A "good" prime number to use as a multiplier in composing hash codes.
     /// </summary>
-    const int cHashMultiplier = unchecked((int)954814337);
+    const int cHashMultiplier = 954814337;
 
     /// <summary>
     /// Returned by GetHashCode if the item is null.  You may need this if you're dealing with hashing collections manually, outside
     /// of these hashing helper methods.
     /// </summary>
-    const int cNullHashCode = unchecked((int)632365093);
+    const int cNullHashCode = 632365093;
 
     public static int NullHashCode
     {
