@@ -34,11 +34,10 @@ namespace ALRITRA.Frameworks.Core.Drawing {
         /// <param name="i">Index.</param>
         /// <returns>The (unique) color at the specified index, relative to the reference color.</returns>
         public static HsvColor GetFibonacciColor(HsvColor refColor, long i) {
-            const double cInc = 1.618033988749895;
             // The hue step is the fractional part of i divided by the golden ratio, times 360. For
             // example, i=1 gives about 222.5 degrees and i=2 about 85 degrees, so neighbouring
             // indices land far apart. Saturation, value and alpha come from the reference.
-            double h = i / cInc % 1 * 360;
+            double h = i / MathHelper.Phi % 1 * 360;
             return refColor.Add(0, h, 0, 0);
         }
 
