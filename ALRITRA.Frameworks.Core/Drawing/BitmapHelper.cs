@@ -338,14 +338,14 @@ namespace ALRITRA.Frameworks.Core.Drawing {
         /// <returns>The one dimensional kernel.</returns>
         public static double[] CreateGaussianKernel1d(double sigma, int sigmaCount, double scale) {
             // Work out kernel boundaries.
-            int numSigmas = (int)Math.Ceiling(sigmaCount * sigma);
-            int dim = numSigmas * 2 + 1;
+            int radius = (int)Math.Ceiling(sigmaCount * sigma);
+            int dim = radius * 2 + 1;
 
             // Generate the kernel in a single dimension.
             double[] arr = new double[dim];
             double sum = 0;
             for (int x = 0; x < dim; x++) {
-                double value = MathHelper.Gaussian(x - numSigmas, sigma);
+                double value = MathHelper.Gaussian(x - radius, sigma);
                 arr[x] = value;
                 sum += value;
             }
