@@ -32,9 +32,9 @@ namespace ALRITRA.Frameworks.Core.Io
             // FileMode.Create overwrites any existing file of that name.
             mCurrentCsvWriter = new CsvWriter(new FileStream(filename, System.IO.FileMode.Create));
             mCurrentCsvWriter.WriteRow(header);
-            // mCurrentFileCount counts lines including the header, so a file holds at most
+            // mCurrentFileLineCount counts lines including the header, so a file holds at most
             // maxLines lines counting the header.
-            mCurrentFileCount = 1; // include header row.
+            mCurrentFileLineCount = 1; // include header row.
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace ALRITRA.Frameworks.Core.Io
             foreach (object[] unwrittenfields in mUnwrittenLines) {
                 /// if too many lines have been written to the current log file
                 /// then seamlessly open a new log file and make it available by calling WriteRow as expected
-                if ((mCurrentFileCount + 1) > mMaxLines) {
+                if ((mCurrentFileLineCount + 1) > mMaxLines) {
                     if (mCurrentCsvWriter != null) {
                         mCurrentCsvWriter.Dispose();
                     }
@@ -68,11 +68,11 @@ namespace ALRITRA.Frameworks.Core.Io
                     string filename = String.Format(mFilenameFormatString, mCurrentFileId);
                     mCurrentCsvWriter = new CsvWriter(new FileStream(filename, System.IO.FileMode.Create));
                     mCurrentCsvWriter.WriteRow(mHeaderRow);
-                    mCurrentFileCount = 1; // include header row.
+                    mCurrentFileLineCount = 1; // include header row.
                 }
 
                 mCurrentCsvWriter.WriteRow(unwrittenfields);
-                mCurrentFileCount++;
+                mCurrentFileLineCount++;
             }
 
             mUnwrittenLines.Clear();
@@ -101,7 +101,7 @@ namespace ALRITRA.Frameworks.Core.Io
         /// <summary>
         /// Number of lines written to the current log file.
         /// </summary>
-        private int mCurrentFileCount;
+        private int mCurrentFileLineCount;
 
         /// <summary>
         /// Maximum lines that the file can contain.
