@@ -48,7 +48,7 @@ namespace ALRITRA.Frameworks.Core.Wcf
 			if ( config == null )
 				throw new ArgumentNullException( "config" );
 			mConfiguration = config.GetConfigurationForWcfClient();
-			InitializeEndpoint((string)null, (EndpointAddress)null);
+			InitializeEndpoint((string)null, null);
 		}
 		/// <summary>
 		/// Initializes a new instance of the ConfigChannelFactory&lt;T&gt; class,
@@ -95,7 +95,7 @@ namespace ALRITRA.Frameworks.Core.Wcf
 		/// using the given name from the default client configuration.
 		/// </summary>
 		public ConfigChannelFactory(string configurationName, Config config)
-			: this( configurationName, (EndpointAddress)null, config )
+			: this( configurationName, null, config )
 		{
 		}
 		/// <summary>
