@@ -576,12 +576,12 @@ namespace ALRITRA.Frameworks.Core.Geometry
             {
                 // Snap to east/west boundary?
 
-                double angleToWest = Math.Abs(GeoPoint2d.MinAngleBetween_Unchecked(lon, this.mEast));
-                double angleToEast = Math.Abs(GeoPoint2d.MinAngleBetween_Unchecked(lon, this.mWest));
+                double angleToEast = Math.Abs(GeoPoint2d.MinAngleBetween_Unchecked(lon, this.mEast));
+                double angleToWest = Math.Abs(GeoPoint2d.MinAngleBetween_Unchecked(lon, this.mWest));
 
-                if (angleToWest < epsilon || angleToEast < epsilon)
+                if (angleToEast < epsilon || angleToWest < epsilon)
                 {
-                    if (angleToWest <= angleToEast)
+                    if (angleToEast <= angleToWest)
                     {
                         lon = this.mEast;
                         ok = true;
