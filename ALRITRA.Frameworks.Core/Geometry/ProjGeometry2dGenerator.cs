@@ -586,17 +586,17 @@ namespace ALRITRA.Frameworks.Core.Geometry
 			// These private overloads add only interior midpoints, so each line holds no corners.
 			// The corners are placed separately below, and that is why each dimension is Count +
 			// 2.
-			GenerateLatEdge(projSW, projSE, fromSW, fromSE, fromProjection, topLine, false, mMaxIterationDepth, true);
-			GenerateLatEdge(projNW, projNE, fromNW, fromNE, fromProjection, botLine, false, mMaxIterationDepth, true);
+			GenerateLatEdge(projSW, projSE, fromSW, fromSE, fromProjection, botLine, false, mMaxIterationDepth, true);
+			GenerateLatEdge(projNW, projNE, fromNW, fromNE, fromProjection, topLine, false, mMaxIterationDepth, true);
 			GenerateLonEdge(projSW, projNW, fromSW, fromNW, fromProjection, lftLine, false, mMaxIterationDepth);
 			GenerateLonEdge(projSE, projNE, fromSE, fromNE, fromProjection, rgtLine, false, mMaxIterationDepth);
 
 			// Combine edges to get a grid out of whichever dimention has the most subdivision
-			ProjPolyline2d geoEdge = (lftLine.Count > rgtLine.Count) ? lftLine : rgtLine;
-			ProjPolyline2d lonEdge = (topLine.Count > botLine.Count) ? topLine : botLine;
+			ProjPolyline2d latEdge = (lftLine.Count > rgtLine.Count) ? lftLine : rgtLine;
+			ProjPolyline2d lonEdge = (botLine.Count > topLine.Count) ? botLine : topLine;
 
-			fromPs = new ProjPoint2d[geoEdge.Count + 2, lonEdge.Count + 2];
-			projPs = new ProjPoint2d[geoEdge.Count + 2, lonEdge.Count + 2];
+			fromPs = new ProjPoint2d[latEdge.Count + 2, lonEdge.Count + 2];
+			projPs = new ProjPoint2d[latEdge.Count + 2, lonEdge.Count + 2];
 
 			fromPs[0, 0] = fromSW;
 			projPs[0, 0] = projSW;
@@ -610,35 +610,35 @@ namespace ALRITRA.Frameworks.Core.Geometry
 			fromPs[0, lonEdge.Count + 1] = fromSE;
 			projPs[0, lonEdge.Count + 1] = projSE;
 
-			for (int row = 0; row < geoEdge.Count; row++)
+			for (int row = 0; row < latEdge.Count; row++)
 			{
-				fromPs[row + 1, 0] = new ProjPoint2d(new GeoPoint2d(geoEdge[row].Lat, fromBox.West), fromProjection, mReferenceFrame);
-				projPs[row + 1, 0] = new ProjPoint2d(new GeoPoint2d(geoEdge[row].Lat, fromBox.West), mProjection, mReferenceFrame);
+				fromPs[row + 1, 0] = new ProjPoint2d(new GeoPoint2d(latEdge[row].Lat, fromBox.West), fromProjection, mReferenceFrame);
+				projPs[row + 1, 0] = new ProjPoint2d(new GeoPoint2d(latEdge[row].Lat, fromBox.West), mProjection, mReferenceFrame);
 
 				for (int col = 0; col < lonEdge.Count; col++)
 				{
-					fromPs[row + 1, col + 1] = new ProjPoint2d(new GeoPoint2d(geoEdge[row].Lat, lonEdge[col].Lon), fromProjection, mReferenceFrame);
-					projPs[row + 1, col + 1] = new ProjPoint2d(new GeoPoint2d(geoEdge[row].Lat, lonEdge[col].Lon), mProjection, mReferenceFrame);
+					fromPs[row + 1, col + 1] = new ProjPoint2d(new GeoPoint2d(latEdge[row].Lat, lonEdge[col].Lon), fromProjection, mReferenceFrame);
+					projPs[row + 1, col + 1] = new ProjPoint2d(new GeoPoint2d(latEdge[row].Lat, lonEdge[col].Lon), mProjection, mReferenceFrame);
 				}
 
-				fromPs[row + 1, lonEdge.Count + 1] = new ProjPoint2d(new GeoPoint2d(geoEdge[row].Lat, fromBox.East), fromProjection, mReferenceFrame);
-				projPs[row + 1, lonEdge.Count + 1] = new ProjPoint2d(new GeoPoint2d(geoEdge[row].Lat, fromBox.East), mProjection, mReferenceFrame);
+				fromPs[row + 1, lonEdge.Count + 1] = new ProjPoint2d(new GeoPoint2d(latEdge[row].Lat, fromBox.East), fromProjection, mReferenceFrame);
+				projPs[row + 1, lonEdge.Count + 1] = new ProjPoint2d(new GeoPoint2d(latEdge[row].Lat, fromBox.East), mProjection, mReferenceFrame);
 			}
 
-			fromPs[geoEdge.Count + 1, 0] = fromNW;
-			projPs[geoEdge.Count + 1, 0] = projNW;
+			fromPs[latEdge.Count + 1, 0] = fromNW;
+			projPs[latEdge.Count + 1, 0] = projNW;
 
 			for (int col = 0; col < lonEdge.Count; col++)
 			{
-				fromPs[geoEdge.Count + 1, col + 1] = new ProjPoint2d(new GeoPoint2d(fromBox.North, lonEdge[col].Lon), fromProjection, mReferenceFrame);
-				projPs[geoEdge.Count + 1, col + 1] = new ProjPoint2d(new GeoPoint2d(fromBox.North, lonEdge[col].Lon), mProjection, mReferenceFrame);
+				fromPs[latEdge.Count + 1, col + 1] = new ProjPoint2d(new GeoPoint2d(fromBox.North, lonEdge[col].Lon), fromProjection, mReferenceFrame);
+				projPs[latEdge.Count + 1, col + 1] = new ProjPoint2d(new GeoPoint2d(fromBox.North, lonEdge[col].Lon), mProjection, mReferenceFrame);
 			}
 
-			fromPs[geoEdge.Count + 1, lonEdge.Count + 1] = fromNE;
-			projPs[geoEdge.Count + 1, lonEdge.Count + 1] = projNE;
+			fromPs[latEdge.Count + 1, lonEdge.Count + 1] = fromNE;
+			projPs[latEdge.Count + 1, lonEdge.Count + 1] = projNE;
 
 			// From and proj values are generated so check to make sure they are all valid
-			for (int row = 0; row < geoEdge.Count + 2; row++)
+			for (int row = 0; row < latEdge.Count + 2; row++)
 				for (int col = 0; col < lonEdge.Count + 2; col++)
 					if (!fromPs[row, col].IsValidWorldPoint || !projPs[row, col].IsValidWorldPoint)
 						return false;
