@@ -387,16 +387,16 @@ namespace ALRITRA.Frameworks.Core.Geometry
 			PolarVector2d centerToRe = centerToR.Rotate(-angle / 2);
 			PolarVector2d centerToRw = centerToR.Rotate(angle / 2);
 
-			GeoPoint2d rww = mEllipsoid.AddVector(center, centerToRe, pathType);
-			GeoPoint2d rwn = mEllipsoid.AddVector(center, centerToRw, pathType);
+			GeoPoint2d re = mEllipsoid.AddVector(center, centerToRe, pathType);
+			GeoPoint2d rw = mEllipsoid.AddVector(center, centerToRw, pathType);
 
 			ProjPolyline2d arcPoints = new ProjPolyline2d();
 			ProjPoint2d centerP = new ProjPoint2d(center, mProjection, mReferenceFrame);
-			ProjPoint2d reP = new ProjPoint2d(rww, mProjection, mReferenceFrame);
-			ProjPoint2d rwP = new ProjPoint2d(rwn, mProjection, mReferenceFrame);
+			ProjPoint2d reP = new ProjPoint2d(re, mProjection, mReferenceFrame);
+			ProjPoint2d rwP = new ProjPoint2d(rw, mProjection, mReferenceFrame);
 			arcPoints.Add(reP);
 
-			if (center.Lat != rww.Lat || center.Lon != rww.Lon || center.Lat != rwn.Lat || center.Lon != rwn.Lon)
+			if (center.Lat != re.Lat || center.Lon != re.Lon || center.Lat != rw.Lat || center.Lon != rw.Lon)
 				GenerateArc(centerP, reP, rwP, centerToRe, angle, arcPoints, pathType, false, mMaxIterationDepth);
 
 			arcPoints.Add(rwP);
