@@ -334,7 +334,7 @@ namespace ALRITRA.Frameworks.Core.Geometry
 			if (d == null) throw new ArgumentNullException("d");
 
 			var u = new CartVector2d(a, b);
-			// v runs from d to c, reversed, which sets the sign conventions for denom and p below.
+			// v runs from d to c, reversed, which sets the sign conventions for numer and p below.
 			var v = new CartVector2d(d, c);
 
 			double abMinX;
@@ -399,14 +399,14 @@ namespace ALRITRA.Frameworks.Core.Geometry
 			}
 
 			var w = new CartVector2d(c, a);
-			var denom = v.Dy * w.Dx - v.Dx * w.Dy;
+			var numer = v.Dy * w.Dx - v.Dx * w.Dy;
 
 			// p is the denominator shared by both parameters; its sign decides the direction of
 			// the range checks so that both ratios must lie in 0..1.
 			var p = u.Dy * v.Dx - u.Dx * v.Dy;
 			if(p > 0)
 			{
-				if(denom < 0 || denom > p)
+				if(numer < 0 || numer > p)
 				{
 					t = 0;
 					return false;
@@ -414,7 +414,7 @@ namespace ALRITRA.Frameworks.Core.Geometry
 			}
 			else
 			{
-				if(denom > 0 || denom < p)
+				if(numer > 0 || numer < p)
 				{
 					t = 0;
 					return false;
@@ -448,7 +448,7 @@ namespace ALRITRA.Frameworks.Core.Geometry
 			}
 
 			// t runs along a to b; t 0.5 is the midpoint of ab.
-			t = denom / p;
+			t = numer / p;
 			return true;
 		}
 
@@ -493,12 +493,12 @@ namespace ALRITRA.Frameworks.Core.Geometry
 			var u = new CartVector2d(a, b);
 			var v = new CartVector2d(d, c);
 			var w = new CartVector2d(c, a);
-			var denom = v.Dy * w.Dx - v.Dx * w.Dy;
+			var numer = v.Dy * w.Dx - v.Dx * w.Dy;
 			// A zero cross product means parallel or coincident lines, which return false with
 			// Origin.
-			var tess = u.Dy * v.Dx - u.Dx * v.Dy;
+			var denom = u.Dy * v.Dx - u.Dx * v.Dy;
 
-			if (tess == 0)
+			if (denom == 0)
 			{
 				p = Origin;
 				return false;
@@ -506,7 +506,7 @@ namespace ALRITRA.Frameworks.Core.Geometry
 
 			// Unlike SegmentIntersectionT, the ratio is not range-checked, so the point may lie
 			// beyond either segment.
-			var diff = u * (denom / tess);
+			var diff = u * (numer / denom);
 			p = new CartPoint2d(a.X + diff.Dx, a.Y + diff.Dy);
 			return true;
 		}
