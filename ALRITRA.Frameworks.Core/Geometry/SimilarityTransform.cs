@@ -45,15 +45,15 @@ namespace ALRITRA.Frameworks.Core.Geometry
 
             // Small-angle rotation: sine is taken as the angle and cosine as 1, which only holds
             // for the tiny rotations of datum shifts.
-            var mR = new CartTransform3d(
+            var rotation = new CartTransform3d(
                          1.000, rz, -ry, 0.000,
                          -rz, 1.000, rx, 0.000,
                          ry, -rx, 1.000, 0.000);
-            var mT = CartTransform3d.FromTranslation(tx, ty, tz);
-            var mS = CartTransform3d.FromScale(scale, scale, scale);
+            var translation = CartTransform3d.FromTranslation(tx, ty, tz);
+            var scaling = CartTransform3d.FromScale(scale, scale, scale);
             // The combined matrix scales first, then rotates, then translates, taking matrices to
             // act on column vectors.
-            this.mMatrix = mT * mR * mS;
+            this.mMatrix = translation * rotation * scaling;
         }
 
         /// <summary>
