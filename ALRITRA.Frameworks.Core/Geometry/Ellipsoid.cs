@@ -48,7 +48,7 @@ namespace ALRITRA.Frameworks.Core.Geometry {
         /// The tolerance is in degrees, applied around 90 and 270 to choose the east/west branch of
         /// the rhumb formulas.
         /// </summary>
-        const double sRhumbAngleEpsilonDegrees = 0.5;
+        const double cRhumbAngleEpsilonDegrees = 0.5;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="Ellipsoid"/> class.
@@ -523,8 +523,8 @@ namespace ALRITRA.Frameworks.Core.Geometry {
             // Close to due east or west, cos(theta) approaches zero and (m2 - m1) / cos(theta)
             // becomes unstable. Within half a degree of 90 or 270, the distance is taken as an arc
             // of the parallel at the mean latitude instead.
-            if (MathHelper.AreEqual(deg, 90, sRhumbAngleEpsilonDegrees) || 
-                MathHelper.AreEqual(deg, 270, sRhumbAngleEpsilonDegrees)) {
+            if (MathHelper.AreEqual(deg, 90, cRhumbAngleEpsilonDegrees) || 
+                MathHelper.AreEqual(deg, 270, cRhumbAngleEpsilonDegrees)) {
                 double lat = (lat1Rad + lat2Rad) / 2;
                 double sinLat = Math.Sin(lat);
                 double sinLat2 = sinLat * sinLat;
@@ -704,8 +704,8 @@ namespace ALRITRA.Frameworks.Core.Geometry {
             double lat, lon;
             // Near due east or west, tan(angle) grows without bound. The longitude change is then
             // taken along the parallel, using the prime vertical radius at the start latitude.
-            if (MathHelper.AreEqual(v.Angle, 90, sRhumbAngleEpsilonDegrees) || 
-                MathHelper.AreEqual(v.Angle, 270, sRhumbAngleEpsilonDegrees)) {
+            if (MathHelper.AreEqual(v.Angle, 90, cRhumbAngleEpsilonDegrees) || 
+                MathHelper.AreEqual(v.Angle, 270, cRhumbAngleEpsilonDegrees)) {
                 lat = lat2;
                 double rd = mA / Math.Sqrt(1 - mE2 * sin2);
                 lon = lon1 + distance * Math.Sin(angle) / (rd * Math.Cos((lat1 + lat) / 2));
