@@ -286,19 +286,19 @@ namespace ALRITRA.Frameworks.Core.Geometry {
         /// <summary>
         /// A value of 0 means neither Vincenty loop runs at all.
         /// </summary>
-        private int mVincetysMaxIterations = 20;
+        private int mVincentysMaxIterations = 20;
 
         /// <summary>
         /// Gets or sets the maximum iteration for Vincetys method.
         /// </summary>
         /// <exception cref="System.ArgumentOutOfRangeException">Maximum iteration must be non-negative</exception>
         public int VincetysMaxIterations {
-            get { return mVincetysMaxIterations; }
+            get { return mVincentysMaxIterations; }
             set {
                 if (value < 0) {
                     throw new ArgumentOutOfRangeException("value must be nonnegative");
                 }
-                mVincetysMaxIterations = value;
+                mVincentysMaxIterations = value;
             }
         }
 
@@ -403,7 +403,7 @@ namespace ALRITRA.Frameworks.Core.Geometry {
             int i;
             // Lambda is iterated until two successive values differ by at most VincentysEpsilon.
             // Breaking out leaves i below the maximum, which is how convergence is detected below.
-            for (i = 0; i < mVincetysMaxIterations; i++) {
+            for (i = 0; i < mVincentysMaxIterations; i++) {
                 sinLambda = Math.Sin(lambda);
                 cosLambda = Math.Cos(lambda);
                 temp = cosU2 * sinLambda;
@@ -428,7 +428,7 @@ namespace ALRITRA.Frameworks.Core.Geometry {
 
             // If the algorithm does not converge, we return an arc length of
             // the equatorial circumference and corresponding azimuth of zero.
-            if (i == mVincetysMaxIterations) {
+            if (i == mVincentysMaxIterations) {
                 // On non-convergence the result has angle 0 and length equal to the equatorial
                 // circumference, and the method returns false.
                 v = new PolarVector2d(0, EquatorialCircumference);
@@ -646,7 +646,7 @@ namespace ALRITRA.Frameworks.Core.Geometry {
             double sigma = s / (mB * A);
             // This loop reports no convergence. When the limit is reached, the last sigma is used
             // as it stands, and with a limit of 0 the first guess is used.
-            for (uint i = 0; i < mVincetysMaxIterations; i++) {
+            for (uint i = 0; i < mVincentysMaxIterations; i++) {
                 sin = Math.Sin(sigma);
                 sin2 = sin * sin;
                 cos = Math.Cos(sigma);
