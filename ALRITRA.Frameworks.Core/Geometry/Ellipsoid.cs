@@ -584,11 +584,11 @@ namespace ALRITRA.Frameworks.Core.Geometry {
         /// <param name="m">The input distance in meters.</param>
         /// <returns>Footpoint latitude in radians.</returns>
         public double FootpointLatRad(double m) {
-            double e2 = mE2 * mE2;
-            double e3 = e2 * mE2;
+            double eccentSquared = mE2 * mE2;
+            double eccentCubed = eccentSquared * mE2;
             // mu is scaled by the same leading factor as MeridionalDistance, so m =
             // MeridionalDistance(phi) gives back approximately phi.
-            double mu = m / (mA * (1 - mE2 / 4 - 3 * e2 / 64 - 5 * e3 / 256));
+            double mu = m / (mA * (1 - mE2 / 4 - 3 * eccentSquared / 64 - 5 * eccentCubed / 256));
             double e12 = mE1 * mE1;
             double e13 = e12 * mE1;
             double e14 = e12 * e12;
