@@ -636,8 +636,8 @@ namespace ALRITRA.Frameworks.Core.Geometry {
             // sigma1 is the angular distance on the auxiliary sphere from the equator crossing to
             // the start point.
             double sigma1 = Math.Atan2(tanU1, cosAzimuth);
-            double temp = cosU1 * sinAzimuth;
-            double cosSqrAlpha = 1 - temp * temp;
+            double sinAlpha = cosU1 * sinAzimuth;
+            double cosSqrAlpha = 1 - sinAlpha * sinAlpha;
             double u2 = cosSqrAlpha * (mA * mA - mB * mB) / (mB * mB);
             double A = 1 + (u2 / 16384) * (4096 + u2 * (-768 + u2 * (320 - 175 * u2)));
             double B = (u2 / 1024) * (256 + u2 * (-128 + u2 * (74 - 47 * u2)));
@@ -653,10 +653,10 @@ namespace ALRITRA.Frameworks.Core.Geometry {
                 double twoSigma = 2 * sigma1 + sigma;
                 cos2 = Math.Cos(twoSigma);
                 cos2Sq = cos2 * cos2;
-                double temp2 = B * sin * (cos2 + (B / 4) * (cos * (-1 + 2 * cos2Sq) -
+                double deltaSigma = B * sin * (cos2 + (B / 4) * (cos * (-1 + 2 * cos2Sq) -
                             (B / 6) * cos2 * (-3 + 4 * sin2) * (-3 + 4 * cos2Sq)));
                 double prevSigma = sigma;
-                sigma = s / (mB * A) + temp2;
+                sigma = s / (mB * A) + deltaSigma;
                 if (MathHelper.AreEqual(prevSigma, sigma, mVincentysEpsilon)) {
                     break;
                 }
@@ -668,10 +668,10 @@ namespace ALRITRA.Frameworks.Core.Geometry {
             cos2Sq = cos2 * cos2;
             double num = sinU1 * sin - cosU1 * cos * cosAzimuth;
             double lat2 = Math.Atan2(sinU1 * cos + cosU1 * sin * cosAzimuth, 
-                                            (1 - mF) * Math.Sqrt(temp * temp + num * num));
+                                            (1 - mF) * Math.Sqrt(sinAlpha * sinAlpha + num * num));
             double lambda = Math.Atan2(sin * sinAzimuth, cosU1 * cos - sinU1 * sin * cosAzimuth);
             double c = (mF / 16) * cosSqrAlpha * (4 + mF * (4 - 3 * cosSqrAlpha));
-            double l = lambda - (1 - c) * mF * temp * 
+            double l = lambda - (1 - c) * mF * sinAlpha * 
                 (sigma + c * sin * (cos2 + c * cos * (-1 + 2 * cos2Sq)));
             // lon + l is passed to GeoPoint2d without normalization here.
             double lon2 = lon + l;
