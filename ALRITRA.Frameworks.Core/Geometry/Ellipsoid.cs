@@ -184,15 +184,9 @@ namespace ALRITRA.Frameworks.Core.Geometry {
             }
             // CorrectLat and CorrectLon bring the degree values into range before they are
             // returned.
-            double xLat = latRad * 180 / Math.PI;
-            xLat = GeoPoint2d.CorrectLat(xLat);
-
-            double xLon = lonRad * 180 / Math.PI;
-            xLon = GeoPoint2d.CorrectLon(xLon);
-
             //Have latitude in degrees between (-90, 90) and longitude in degrees between (-180,180).
-            lat = xLat;
-            lon = xLon;
+            lat = GeoPoint2d.CorrectLat(latRad * 180 / Math.PI);
+            lon = GeoPoint2d.CorrectLon(lonRad * 180 / Math.PI);
         }
         public CartPoint3d GeoToCart(GeoPoint3d p) {
             double x, y, z;
