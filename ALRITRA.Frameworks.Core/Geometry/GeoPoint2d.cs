@@ -134,8 +134,7 @@ namespace ALRITRA.Frameworks.Core.Geometry
 
             foreach (T p in ps)
             {
-                IGeoPoint2d iGeoP = p as IGeoPoint2d;
-                list.Add(GeoPoint2d.ToInvariantString(iGeoP));
+                list.Add(GeoPoint2d.ToInvariantString(p));
             }
 
             return list.ToArray();
