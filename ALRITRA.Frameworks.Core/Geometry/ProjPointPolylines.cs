@@ -190,18 +190,18 @@ namespace ALRITRA.Frameworks.Core.Geometry
                 ProjPoint2d p0 = this[0];
                 for (int i = 1; i < this.Count; i++)
                 {
-                    ProjPoint2d q1 = this[i];
-                    if (p0.IsValidWorldPoint && q1.IsValidWorldPoint)
+                    ProjPoint2d p1 = this[i];
+                    if (p0.IsValidWorldPoint && p1.IsValidWorldPoint)
                     {
                         if (CartPoint2d.SegmentIntersection(
-                            wldP0, wldP1, p0, q1, out CartPoint2d p))
+                            wldP0, wldP1, p0, p1, out CartPoint2d p))
                         {
                             result.Add(p);
                         }
                     }
                     // Advances even when the pair was skipped, so the next segment starts at the
                     // current point.
-                    p0 = q1;
+                    p0 = p1;
                 }
             }
             return result;
@@ -743,17 +743,17 @@ namespace ALRITRA.Frameworks.Core.Geometry
                 /// </summary>
                 public Segment(ICartPoint2d a, ICartPoint2d b, Comparer c)
                 {
-                    Event er = new Event(a, this);
-                    Event ei = new Event(b, this);
-                    if (c.Compare(er, ei) < 0)
+                    Event ea = new Event(a, this);
+                    Event eb = new Event(b, this);
+                    if (c.Compare(ea, eb) < 0)
                     {
-                        this.mMin = er;
-                        this.mMax = ei;
+                        this.mMin = ea;
+                        this.mMax = eb;
                     }
                     else
                     {
-                        this.mMin = ei;
-                        this.mMax = er;
+                        this.mMin = eb;
+                        this.mMax = ea;
                     }
                 }
 
