@@ -557,12 +557,12 @@ namespace ALRITRA.Frameworks.Core.Geometry {
 			// the angle is converted back, and the azimuth is taken from the great-circle vector
 			// between the two geographic points. Coincident or failed points make the call return
 			// false.
-			if (!WorldToDatum(wldP, out datumP) || !WorldToDatum(new CartPoint2d(wldP) + new PolarVector2d(wldAngle, 100), out datumP2) || !Datum.Ellipsoid.VectorOnGreatCircleBetween(datumP, datumP2, out PolarVector2d secondPoint)) {
+			if (!WorldToDatum(wldP, out datumP) || !WorldToDatum(new CartPoint2d(wldP) + new PolarVector2d(wldAngle, 100), out datumP2) || !Datum.Ellipsoid.VectorOnGreatCircleBetween(datumP, datumP2, out PolarVector2d toSecondPoint)) {
 				datumP = GeoPoint2d.Origin;
 				datumAzimuth = 0;
 				return false;
 			}
-			datumAzimuth = secondPoint.Angle;
+			datumAzimuth = toSecondPoint.Angle;
 			return true;
 		}
 
@@ -578,12 +578,12 @@ namespace ALRITRA.Frameworks.Core.Geometry {
 			GeoPoint2d wgs84P2;
 			// Same as the datum version, but the vector between the points is measured on the
 			// WGS-84 ellipsoid.
-			if (!WorldToWgs84(wldP, out wgs84P) || !WorldToWgs84(new CartPoint2d(wldP) + new PolarVector2d(wldAngle, 100), out wgs84P2) || !Ellipsoid.Wgs84.VectorOnGreatCircleBetween(wgs84P, wgs84P2, out PolarVector2d secondPoint)) {
+			if (!WorldToWgs84(wldP, out wgs84P) || !WorldToWgs84(new CartPoint2d(wldP) + new PolarVector2d(wldAngle, 100), out wgs84P2) || !Ellipsoid.Wgs84.VectorOnGreatCircleBetween(wgs84P, wgs84P2, out PolarVector2d toSecondPoint)) {
 				wgs84P = GeoPoint2d.Origin;
 				wgs84Azimuth = 0;
 				return false;
 			}
-			wgs84Azimuth = secondPoint.Angle;
+			wgs84Azimuth = toSecondPoint.Angle;
 			return true;
 		}
 
