@@ -662,10 +662,10 @@ namespace ALRITRA.Frameworks.Core.Geometry {
 				// Each perimeter point is sent world to datum and back to world. The difference
 				// from the original point measures how consistent the forward and inverse
 				// transforms are, and that difference sets the epsilons.
-				if (!WorldToDatum_Unbounded(p.X, p.Y, out double bifLat, out double bifLon)) throw new ApplicationException("Failed to project datum perimiter point");
-				double geoEpsilon = CalcEpsilonDeg(p.Lat, p.Lon, bifLat, bifLon);
+				if (!WorldToDatum_Unbounded(p.X, p.Y, out double invLat, out double invLon)) throw new ApplicationException("Failed to project datum perimiter point");
+				double geoEpsilon = CalcEpsilonDeg(p.Lat, p.Lon, invLat, invLon);
 
-				Datum.ToWgs84(bifLat, bifLon, out double backProjLat, out double backProjLon);
+				Datum.ToWgs84(invLat, invLon, out double backProjLat, out double backProjLon);
 				// The same round trip is also measured after conversion to WGS-84, so EpsilonDeg
 				// covers both reference frames.
 				geoEpsilon = Math.Max(geoEpsilon, CalcEpsilonDeg(wgs84Lat, wgs84Lon, backProjLat, backProjLon));
@@ -673,8 +673,8 @@ namespace ALRITRA.Frameworks.Core.Geometry {
 				// disagree, and initialisation fails instead of producing huge tolerances.
 				if (geoEpsilon > 1) throw new ApplicationException("Unacceptably high geographic epsilon");
 
-				if (!DatumToWorld_Unbounded(bifLat, bifLon, out double bifX, out double bifY)) throw new ApplicationException("Failed to project world perimiter point");
-				double worldEpsilon = Math.Max(Math.Abs(bifX - p.X), Math.Abs(bifY - p.Y));
+				if (!DatumToWorld_Unbounded(invLat, invLon, out double roundTripX, out double roundTripY)) throw new ApplicationException("Failed to project world perimiter point");
+				double worldEpsilon = Math.Max(Math.Abs(roundTripX - p.X), Math.Abs(roundTripY - p.Y));
 				if (worldEpsilon > 10000) throw new ApplicationException("Unacceptably high world epsilon");
 
 				mEpsilonDeg = Math.Max(geoEpsilon, mEpsilonDeg);
