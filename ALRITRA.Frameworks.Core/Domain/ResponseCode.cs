@@ -16,8 +16,8 @@ namespace ALRITRA.Frameworks.Core.Domain
 		/// A default-built code starts as a failure, because the value is negative, until the
 		/// serializer sets its members.
 		/// </summary>
-		private string mName = "BAD_RESPONSE_CODE";
-		private int mValue = -2;
+		private string mName = CommonResponseCodes.cBadResponseCodeName;
+		private int mValue = CommonResponseCodes.cBadResponseCodeValue;
 
 		public ResponseCode()
 		{
