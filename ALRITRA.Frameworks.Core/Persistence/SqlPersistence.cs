@@ -201,13 +201,13 @@ namespace ALRITRA.Frameworks.Core.Persistence
         {
             using (SqlCommand command = CreateSprocCommand(sprocName, conn, trans, parameters))
             {
-                SqlParameter parameter = command.Parameters.Add(sReturnCodeParmName, SqlDbType.Int);
+                SqlParameter parameter = command.Parameters.Add(cReturnCodeParmName, SqlDbType.Int);
                 parameter.Direction = ParameterDirection.ReturnValue;
 
                 command.ExecuteNonQuery();
                 // The return-code parameter was added just above, so the Contains check is always
                 // true here; a null Value would fail the int cast.
-                return command.Parameters.Contains(sReturnCodeParmName) ? (int)command.Parameters[sReturnCodeParmName].Value : CommonResponseCodes.Success.Value;
+                return command.Parameters.Contains(cReturnCodeParmName) ? (int)command.Parameters[cReturnCodeParmName].Value : CommonResponseCodes.Success.Value;
             }
         }
 
@@ -260,7 +260,7 @@ namespace ALRITRA.Frameworks.Core.Persistence
             {
                 // Added after the caller's parameters, so a caller must not pass a parameter with
                 // this name or the add fails as a duplicate.
-                SqlParameter parameter = command.Parameters.Add(sReturnCodeParmName, SqlDbType.Int);
+                SqlParameter parameter = command.Parameters.Add(cReturnCodeParmName, SqlDbType.Int);
                 parameter.Direction = ParameterDirection.ReturnValue;
 
                 List<T> items = new List<T>();
@@ -284,7 +284,7 @@ namespace ALRITRA.Frameworks.Core.Persistence
                 IEnumerable<SqlParameter> outputs = GetOutputParameters(parameters);
 
                 return new Result<T>(items.ToArray(), 
-                    command.Parameters.Contains(sReturnCodeParmName) ? (int)command.Parameters[sReturnCodeParmName].Value : CommonResponseCodes.Success.Value, 
+                    command.Parameters.Contains(cReturnCodeParmName) ? (int)command.Parameters[cReturnCodeParmName].Value : CommonResponseCodes.Success.Value, 
                     outputs);
             }
         }
@@ -565,7 +565,7 @@ namespace ALRITRA.Frameworks.Core.Persistence
 
         #region + Strings
 
-        private const string sReturnCodeParmName = "@_return_code";
+        private const string cReturnCodeParmName = "@_return_code";
         private const int cTimeoutNumber = -2;
 
         #endregion
