@@ -76,11 +76,11 @@ namespace ALRITRA.Frameworks.Core.Collections
 
 			try
 			{
-				var flippedString = (binary.Length % 8) > 0 ? binary.PadRight(binary.Length + 8 - (binary.Length % 8), '0') : binary;
-				var bytes = new byte[flippedString.Length / 8];
+				var paddedString = (binary.Length % 8) > 0 ? binary.PadRight(binary.Length + 8 - (binary.Length % 8), '0') : binary;
+				var bytes = new byte[paddedString.Length / 8];
 				for(int index = 0; index < bytes.Length; index++)
 				{
-					var binaryByte = flippedString.Substring(index * 8, 8);
+					var binaryByte = paddedString.Substring(index * 8, 8);
 					bytes[index] = Convert.ToByte(binaryByte, 2);
 				}
 
