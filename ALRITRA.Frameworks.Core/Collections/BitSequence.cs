@@ -421,8 +421,7 @@ namespace ALRITRA.Frameworks.Core.Collections
 		{
 			var endBit = startBit + 63;
 
-			var value = this.UnpackLong(startBit, endBit, 64);
-			return unchecked((Int64)value);
+			return this.UnpackLong(startBit, endBit, 64);
 		}
 
 		/// <summary>
@@ -434,8 +433,7 @@ namespace ALRITRA.Frameworks.Core.Collections
 		/// <returns></returns>
 		public Int64 GetLong(int startBit, int endBit)
 		{
-			var value = this.UnpackLong(startBit, endBit, 64);
-			return unchecked((Int64)value);
+			return this.UnpackLong(startBit, endBit, 64);
 		}
 
 		/// <summary>
@@ -450,8 +448,7 @@ namespace ALRITRA.Frameworks.Core.Collections
 				throw new ArgumentNullException("range");
 			}
 
-			var value = this.UnpackLong(range.StartBit, range.EndBit, 64);
-			return unchecked((Int64)value);
+			return this.UnpackLong(range.StartBit, range.EndBit, 64);
 		}
 
 		/// <summary>
@@ -464,8 +461,7 @@ namespace ALRITRA.Frameworks.Core.Collections
 		{
 			var endBit = startBit + 63;
 
-			var value = this.UnpackULong(startBit, endBit, 64);
-			return unchecked((UInt64)value);
+			return this.UnpackULong(startBit, endBit, 64);
 		}
 
 		/// <summary>
@@ -477,8 +473,7 @@ namespace ALRITRA.Frameworks.Core.Collections
 		/// <returns></returns>
 		public UInt64 GetULong(int startBit, int endBit)
 		{
-			var value = this.UnpackULong(startBit, endBit, 64);
-			return unchecked((UInt64)value);
+			return this.UnpackULong(startBit, endBit, 64);
 		}
 
 		/// <summary>
@@ -493,8 +488,7 @@ namespace ALRITRA.Frameworks.Core.Collections
 				throw new ArgumentNullException("range");
 			}
 
-			var value = this.UnpackULong(range.StartBit, range.EndBit, 64);
-			return unchecked((UInt64)value);
+			return this.UnpackULong(range.StartBit, range.EndBit, 64);
 		}
 
 		/// <summary>
