@@ -170,12 +170,12 @@ namespace ALRITRA.Frameworks.Core.Collections
 		public string GetHex(int lengthBytes)
 		{
 			var lengthBits = lengthBytes * 8;
-			var subString = this.bs.ToBinaryString();
-			var newString = BitSequence.FromBinary(subString.Substring(this.pointer, lengthBits)).ToHexString();
+			var binaryString = this.bs.ToBinaryString();
+			var hexString = BitSequence.FromBinary(binaryString.Substring(this.pointer, lengthBits)).ToHexString();
 
 			this.pointer += lengthBits;
 
-			return newString;
+			return hexString;
 		}
 
 		/// <summary>
