@@ -61,8 +61,8 @@ namespace ALRITRA.Frameworks.Core.Domain {
         public override bool Succeeded {
             get {
                 // The loop stops at the first failed child. An empty array is reported as success.
-                foreach (Response vResponse in mChildren) {
-                    if (!vResponse.Succeeded) {
+                foreach (Response child in mChildren) {
+                    if (!child.Succeeded) {
                         return false;
                     }
                 }
