@@ -584,8 +584,7 @@ namespace ALRITRA.Frameworks.Core.Collections
 			var shiftAmt = 64 - ((endBit - startBit) + 1);
 			var uvalue = this.UnpackULong(startBit, endBit, maxCount);
 
-			var result = ((Int64)(uvalue << shiftAmt)) >> shiftAmt;
-			return result;
+			return ((Int64)(uvalue << shiftAmt)) >> shiftAmt;
 		}
 		#endregion Get Methods
 
