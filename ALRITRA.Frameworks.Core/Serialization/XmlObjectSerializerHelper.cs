@@ -46,8 +46,7 @@ namespace ALRITRA.Frameworks.Core.Serialization
 				XmlObjectSerializer serializer = createSerializer();
 				serializer.WriteObject(ms, item);
 				ms.Position = 0;
-				T retVal = (T)serializer.ReadObject(ms);
-				return retVal;
+				return (T)serializer.ReadObject(ms);
 			}
 		}
 
