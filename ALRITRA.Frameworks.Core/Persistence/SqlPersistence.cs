@@ -43,7 +43,7 @@ namespace ALRITRA.Frameworks.Core.Persistence
             get { return 90; }
         }
 
-        protected string DemandConnectionStr(string keyPrefix, Configuration.Config config = null)
+        protected string DemandConnectionStr(string key, Configuration.Config config = null)
         {
             // Check for a global override; usefull for tests.
             if (!string.IsNullOrEmpty(sConnectionStringGlobalOverride))
@@ -53,7 +53,7 @@ namespace ALRITRA.Frameworks.Core.Persistence
 
             // Load from configuration.
             config = config ?? Configuration.Config.Get(cConnectionStringsConfigFilename);
-            return config.DemandString(keyPrefix);
+            return config.DemandString(key);
         }
 
         /// <summary>
