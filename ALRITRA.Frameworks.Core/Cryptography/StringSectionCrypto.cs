@@ -192,12 +192,12 @@ namespace ALRITRA.Frameworks.Core.Cryptography
           // the cipher covers the actual clear text.
           string[] args = StringHelper.SplitAndTrim(Unescape(argsText), ';');
           ICryptoProvider cryptoProvider = CreateCryptoProvider(args);
-          string decryptedValue = cryptoProvider.Encrypt(Unescape(value));
+          string encryptedValue = cryptoProvider.Encrypt(Unescape(value));
 
           // A null result, which DPAPI gives under another account, writes the section back
           // unchanged and still escaped. A later run by the right account can then encrypt it.
           // Base64 cipher contains no ']', so it is written unescaped.
-          if (decryptedValue == null)
+          if (encryptedValue == null)
           {
             // There is no cryptoProvider result; keep the section unencrypted
             sb.AppendFormat(cEncryptFormatStr, argsText, value);
@@ -205,7 +205,7 @@ namespace ALRITRA.Frameworks.Core.Cryptography
           else
           {
             // There is a cryptoProvider result; save it
-            sb.AppendFormat(cDecryptFormatStr, argsText, decryptedValue);
+            sb.AppendFormat(cDecryptFormatStr, argsText, encryptedValue);
           }
         }
 
