@@ -10,7 +10,7 @@ namespace ALRITRA.Frameworks.Core.Authentication
 		private const int cHashByteSize = 32;
 		private const int cIterations = 1300000;
 
-		// cIterations:cSalt:cPDKDF2 includes the salt so that we can change the SaltByteSize and CostFactor
+		// cIterations:cSalt:cPBKDF2 includes the salt so that we can change the SaltByteSize and CostFactor
 		// without breaking existing hashes.
 		private const string cDummyHash = "1300000:AAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA=:AAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA=";
 
@@ -18,7 +18,7 @@ namespace ALRITRA.Frameworks.Core.Authentication
 		// Indexes in the above hash structure
 		private const int cIterationIndex = 0;
 		private const int cSaltIndex = 1;
-		private const int cPDKDF2Index = 2;
+		private const int cPBKDF2Index = 2;
 
 		public int Version
 		{
@@ -60,7 +60,7 @@ namespace ALRITRA.Frameworks.Core.Authentication
 			var split = hash.Split(':');
 			var iterations = int.Parse(split[cIterationIndex]);
 			var salt = Convert.FromBase64String(split[cSaltIndex]);
-			var hashB = Convert.FromBase64String(split[cPDKDF2Index]);
+			var hashB = Convert.FromBase64String(split[cPBKDF2Index]);
 
 			var hashPass = PBKDF2(password, salt, iterations, hashB.Length);
 			var ret = PasswordHelper.SlowEquals(hashB, hashPass);
@@ -83,13 +83,13 @@ namespace ALRITRA.Frameworks.Core.Authentication
 			}
 
 			// Hash the password
-			var pdkdf2 = PBKDF2(password, salt, cIterations, cHashByteSize);
+			var pbkdf2 = PBKDF2(password, salt, cIterations, cHashByteSize);
 
 			// format iterations / salt / hash
 			return String.Format("{0}:{1}:{2}",
 				cIterations,
 				Convert.ToBase64String(salt),
-				Convert.ToBase64String(pdkdf2));
+				Convert.ToBase64String(pbkdf2));
 		}
 
 		/// <summary>
