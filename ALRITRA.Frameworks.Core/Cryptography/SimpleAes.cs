@@ -37,11 +37,11 @@ namespace ALRITRA.Frameworks.Core.Cryptography
 
       // The salt goes first so that identical items still pack to different clear text.
       // DecryptBase64 drops element 0.
-      string[] decryptedItems = new string[items.Length + 1];
-      decryptedItems[0] = CreateSalt(saltLength);
-      Array.Copy(items, 0, decryptedItems, 1, items.Length);
+      string[] saltedItems = new string[items.Length + 1];
+      saltedItems[0] = CreateSalt(saltLength);
+      Array.Copy(items, 0, saltedItems, 1, items.Length);
 
-      return Convert.ToBase64String(Encrypt(StringHelper.Pack(decryptedItems)));
+      return Convert.ToBase64String(Encrypt(StringHelper.Pack(saltedItems)));
     }
 
     //Import cipherText, removes salt, returns items (as array)
