@@ -46,7 +46,7 @@ namespace ALRITRA.Frameworks.Core.Email
         private const string cUserNameKey = "emailSenderUserName";
         private const string cPasswordKey = "emailSenderPassword";
         private const string cPermittedRecipientsKey = "emailSenderPermittedRecipients";
-        private const string cPermittedRecipientDomainssKey = "emailSenderPermittedRecipientDomains";
+        private const string cPermittedRecipientDomainsKey = "emailSenderPermittedRecipientDomains";
         private const char cPermittedRecipientDelim = ';';
 
         /// <summary>Send an email asynchronously via thread pool</summary>
@@ -120,7 +120,7 @@ namespace ALRITRA.Frameworks.Core.Email
             // Get the lists
             var permittedEmailsStr = config.GetString(cPermittedRecipientsKey, "");
             var permittedEmails = StringHelper.SplitAndTrim(permittedEmailsStr, cPermittedRecipientDelim);
-            var permittedEmailDomainsStr = config.GetString(cPermittedRecipientDomainssKey, "");
+            var permittedEmailDomainsStr = config.GetString(cPermittedRecipientDomainsKey, "");
             var permittedEmailDomains = StringHelper.SplitAndTrim(permittedEmailDomainsStr, cPermittedRecipientDelim);
 
             // Validate the lists
