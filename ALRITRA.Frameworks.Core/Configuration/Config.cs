@@ -26,7 +26,7 @@ namespace ALRITRA.Frameworks.Core.Configuration
         private const string cPluginFileNameKey = "pluginFileName";
         
         private const string cServiceModelSectionGroupName = "system.serviceModel";
-        private const string cSevicesSectionName = "services";
+        private const string cServicesSectionName = "services";
 
         #region Abstract Interface
 
