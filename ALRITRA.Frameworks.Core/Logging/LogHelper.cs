@@ -238,7 +238,7 @@ namespace ALRITRA.Frameworks.Core.Logging
                     catch
                     {
                         // If rendering throws, the unrendered layout text is shown instead.
-                        filename = fileTarget.FileName != null ? (fileTarget.FileName).ToString() : string.Empty;
+                        filename = fileTarget.FileName != null ? fileTarget.FileName.ToString() : string.Empty;
                     }
                     s.Add(String.Format("\t'{0}' (to '{1}')", target.Name, filename));
                 }
