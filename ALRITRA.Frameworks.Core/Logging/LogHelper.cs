@@ -157,9 +157,9 @@ namespace ALRITRA.Frameworks.Core.Logging
         /// </summary>
         private static void UnsafeEmitHeader(string initSource)
         {
-            string[] t = UnsafeCreateBasicHeader(initSource);
+            string[] headerLines = UnsafeCreateBasicHeader(initSource);
 
-            EmitDiagnostic(Log.Levels.INFO, String.Join("\n\t", t));
+            EmitDiagnostic(Log.Levels.INFO, String.Join("\n\t", headerLines));
 
             Log.Info(String.Empty);
             Log.Info(String.Empty);
@@ -206,7 +206,7 @@ namespace ALRITRA.Frameworks.Core.Logging
                 }
             }
 
-            foreach (string s in t)
+            foreach (string s in headerLines)
                 Log.Info(s);
 
             Log.Info(String.Empty.PadRight(120, '-'));
